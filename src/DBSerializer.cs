@@ -81,6 +81,13 @@ namespace SqlDbValidator
             {
                 MessageBox.Show(FileReadEx.Message, "File Load Error.", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
+            // Mono's XmlDataDocument leaves the Test_Id counter on a loaded id equal to the seed,
+            // so a new test would take an id already used; the seed is moved past the loaded ids.
+            DataTable myTestTable = myDataSet.Tables["Test"];
+            if (myTestTable.Rows.Count > 0)
+            {
+                myTestTable.Columns["Test_Id"].AutoIncrementSeed = (int)myTestTable.Compute("MAX(Test_Id)", "") + 1;
+            }
         }
     }
 }

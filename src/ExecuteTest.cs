@@ -496,7 +496,16 @@ namespace SqlDbValidator
                         v_connectionType2 = (string)t_DataRow1["DB_2_DB_Type"];
 
                         v_testType = (string)t_DataRow1["Test_Type"];
-                        v_resultsLogic = (string)t_DataRow1["Comparison_Operator"];
+                        // MainForm stores the operator's name; the checks switch on its symbol.
+                        switch ((string)t_DataRow1["Comparison_Operator"])
+                        {
+                            case "Not Equals": v_resultsLogic = "!="; break;
+                            case "Less Than": v_resultsLogic = "<<"; break;
+                            case "Greater Than": v_resultsLogic = ">>"; break;
+                            case "Less Or Equals": v_resultsLogic = "<="; break;
+                            case "Greater Or Equals": v_resultsLogic = ">="; break;
+                            default: v_resultsLogic = "="; break;
+                        }
                         v_testNotes = (string)t_DataRow1["Notes"];
                         v_testId = (int)t_DataRow1["Test_Id"];
 

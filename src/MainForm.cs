@@ -1662,6 +1662,7 @@ namespace SqlDbValidator
             this.treeView1.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterCheck);
             this.treeView1.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.treeView1_AfterLabelEdit);
             this.treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.treeView1.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeView1_BeforeSelect);
             this.treeView1.BeforeLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.treeView1_BeforeLabelEdit);
             // 
             // TestFileNameLabel
@@ -1981,6 +1982,11 @@ namespace SqlDbValidator
 
                     if (File.Exists(testFile))
                     {
+                        // The constructor sets these for the window; this run has none.
+                        startUpDirectory = Directory.GetCurrentDirectory();
+                        myDBSerializer.xmlFormatFile = "SQL_DB_Validator_Schema.xml";
+                        myProgressBar = new ProgressBar();
+                        myTreeView = new TreeView();
                         TestOps testOps1 = new TestOps();
                         if (!testOps1.LoadTestFile(testFile))
                         {
@@ -2250,6 +2256,10 @@ namespace SqlDbValidator
                 this.MoveDownButton.Enabled = true;
                 this.MoveUpButton.Enabled = true;
                 this.tabControl1.Enabled = true;
+                // The sentinel and an empty selection keep BeforeSelect from saving into the file
+                // being left while the tree is cleared, since the DataSet already holds this file.
+                myTestID = 1000000000;
+                treeView1.SelectedNode = null;
                 treeView1.Nodes.Clear();
                 SourceTextSubListView.Items.Clear();
                 TargetTextSubListView.Items.Clear();
@@ -3163,12 +3173,12 @@ namespace SqlDbValidator
         {
             try
             {
-                openFileDialog1.FileName = "";
-                openFileDialog1.Title = "Create New Test File:";
-                openFileDialog1.Filter = "Test files (*.xml)|*.xml";
-                if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                saveFileDialog1.FileName = "";
+                saveFileDialog1.Title = "Create New Test File:";
+                saveFileDialog1.Filter = "Test files (*.xml)|*.xml";
+                if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    testFile = openFileDialog1.FileName;
+                    testFile = saveFileDialog1.FileName;
                     if (testFile.Length > 0)
                     {
                         // After the file skeleton is created, one row each is added to
@@ -3333,7 +3343,6 @@ namespace SqlDbValidator
                     // A blank test starts as Not Ready. That keeps it blue and out of every run
                     // until its status label is clicked.
                     myRow["Status"] = "Not Ready";
-                    StatusLabel.Text = "Not Ready";
                     myRow["DB_1_Query"] = String.Empty;
                     myRow["DB_1_Connection_String"] = String.Empty;
                     myRow["DB_1_Command_Timeout"] = String.Empty;
@@ -3456,14 +3465,15 @@ namespace SqlDbValidator
                 myRow = null;
                 treeView1.Nodes.Clear();
                 // The tree is rebuilt from the table in row order. Setting SelectedNode raises
+                // BeforeSelect, which saves the controls into the test they still show, then
                 // AfterSelect, which loads the new test into the controls.
                 foreach (DataRow dr in myDBSerializer.myDataSet.Tables["Test"].Rows)
                 {
                     TreeNode myTreeNode = this.treeView1.Nodes.Add((string)dr["Test_Name"]);
                     if ((string)dr["Test_Name"] == myText)
                     {
-                        myTestID = (int)dr["Test_Id"];
                         this.treeView1.SelectedNode = myTreeNode;
+                        myTestID = (int)dr["Test_Id"];
                     }
                     switch (((string)dr["Status"]))
                     {

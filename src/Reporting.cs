@@ -59,6 +59,7 @@ namespace SqlDbValidator
                 }
                 else
                 {
+                    MainForm.timeStamp = DateTime.Now.ToString();
                     swTestLogFile.WriteLine(MainForm.timeStamp + " - " + logMessage);
                 }
             }

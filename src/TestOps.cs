@@ -128,7 +128,7 @@ namespace SqlDbValidator
                 MainForm.TestNameData.Clear();
                 foreach (System.Data.DataRow myRow in MainForm.myDBSerializer.myDataSet.Tables["Test"].Rows)
                 {
-                    MainForm.TestNameData.Add((string)myRow["Test_Name"]);
+                    MainForm.TestNameData.Add(MainForm.myDBSerializer.myDoc.GetElementFromRow(myRow)["Test_Name"]);
                 }
 
                 TestsWereLoaded = true;
