@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -59,6 +60,65 @@ namespace SqlDbValidator.Tests
 
             Assert.True(new ExecuteTest().RunTest("More"));
             Assert.False(new ExecuteTest().RunTest("Less"));
+        }
+
+        [Fact]
+        public void OleDbRunsThroughTheOdbcProviderAndAnyOtherProviderIsLoggedAsUnavailable()
+        {
+            string folder;
+            string file = LoadedFile(out folder);
+            string database = Path.Combine(folder, "test.db");
+            TestFiles.AddTest(file, "Msdasql", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals", "OLEDB",
+                "Provider=MSDASQL;Extended Properties=\"Driver=SQLite3;Database=" + database + "\"");
+            TestFiles.AddTest(file, "Stripped", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals", "OLEDB",
+                "Provider=MSDASQL.1;Persist Security Info=False;Driver=SQLite3;Database=" + database);
+            TestFiles.AddTest(file, "Jet", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals", "OLEDB",
+                "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + database);
+            new TestOps().LoadTestFile(file);
+
+            Assert.True(new ExecuteTest().RunTest("Msdasql"));
+            Assert.True(new ExecuteTest().RunTest("Stripped"));
+            Assert.False(new ExecuteTest().RunTest("Jet"));
+            Assert.Contains("Microsoft.Jet.OLEDB.4.0' is not available here", ResultsText(folder, "Jet"));
+        }
+
+        [Fact]
+        public void QueriesTakeTheDateReplacementAndTheirOwnSubstitutionsFormattedByTemplate()
+        {
+            string folder;
+            string file = LoadedFile(out folder);
+            int id = TestFiles.AddTest(file, "Substituted", "Ready", "SELECT @DAY, @N, @F", "SELECT @DAY, 7, 12", "Data Test", "Equals");
+            int other = TestFiles.AddTest(file, "Other", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
+            MainForm.myDBSerializer.ReadXmlDBFile(file);
+            DataSet tests = MainForm.myDBSerializer.myDataSet;
+            tests.Tables["Global_Date_Replacement"].Rows[0].ItemArray = new object[] { "@DAY", "'2026-12-13'" };
+            tests.Tables["DB_1_Query_Replacements"].Rows.Add("@N", "7", "false", id);
+            tests.Tables["DB_1_Query_Replacements"].Rows.Add("@F", "\"{0}{1}\",1,2", "true", id);
+            tests.Tables["DB_1_Query_Replacements"].Rows.Add("@N", "8", "false", other);
+            MainForm.myDBSerializer.UpdateXmlDBFile(file);
+            new TestOps().LoadTestFile(file);
+
+            Assert.True(new ExecuteTest().RunTest("Substituted"));
+
+            XmlDocument result = new XmlDocument();
+            result.Load(Directory.GetFiles(folder, "Substituted_*.xml")[0]);
+            Assert.Equal("SELECT '2026-12-13', 7, 12", result.SelectSingleNode("Root/DB_1_QuerySent").InnerText);
+        }
+
+        [Fact]
+        public void AFailedQueryFailsTheTestAndColoursItRed()
+        {
+            string folder;
+            string file = LoadedFile(out folder);
+            TestFiles.AddTest(file, "Broken", "Ready", "SELECT FROM", "SELECT 1", "Data Test", "Equals");
+            new TestOps().LoadTestFile(file);
+            TreeNode node = MainForm.myTreeView.Nodes.Add("Broken");
+
+            Assert.False(new ExecuteTest().RunTest("Broken"));
+
+            Assert.Equal(System.Drawing.Color.Red, node.ForeColor);
+            Assert.Contains("Exception occurred for DB 1 query.", ResultsText(folder, "Broken"));
+            Assert.EndsWith("Broken - Test failed to get DB 1 data.", File.ReadAllLines(Directory.GetFiles(folder, "Broken_*.log")[0])[2]);
         }
     }
 }

@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SqlDbValidator.Tests
+{
+    public class FormsTests
+    {
+        [Fact]
+        public void DateReplacementAndSubstitutionDialogsWriteToTheTestFile()
+        {
+            string file = TestFiles.NewTestFile(TestFiles.NewFolder());
+            int id = TestFiles.AddTest(file, "A", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
+            MainForm form = TestFiles.OpenInMainForm(file);
+            form.treeView1.SelectedNode = form.treeView1.Nodes[0];
+
+            TestFiles.WhenShown<DateReplacementForm>(dialog =>
+            {
+                dialog.Controls["DateToReplaceEditbox"].Text = "@DAY";
+                dialog.Controls["DateReplacementEditbox"].Text = "2026-12-13";
+                ((Button)dialog.Controls["OKButton"]).PerformClick();
+            });
+            TestFiles.Call(form, "GlobalDateReplacementMenu_Click", form, EventArgs.Empty);
+            TestFiles.WhenShown<TestSubstitutionEditor>(dialog =>
+            {
+                dialog.Controls["TestToReplaceEditbox"].Text = "@N";
+                dialog.Controls["ReplacementTextEditbox"].Text = "\"{0}\",7";
+                ((CheckBox)dialog.Controls["formattedCheckBox"]).Checked = true;
+                ((Button)dialog.Controls["ApplyButton"]).PerformClick();
+                ((Button)dialog.Controls["ExitButton"]).PerformClick();
+            });
+            TestFiles.Call(form, "TargetAddNewButton_Click", form, EventArgs.Empty);
+
+            Assert.Equal(new object[] { "@DAY", "2026-12-13" }, TestFiles.Table(file, "Global_Date_Replacement").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "@N", "\"{0}\",7", "true", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[0].ItemArray);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ASyntaxFileSavedBySyntaxUtilityColoursItsKeywordsInTheEditor()
+        {
+            string syntaxFile = Path.Combine(TestFiles.NewFolder(), "sql.xml");
+            SyntaxUtility utility = new SyntaxUtility();
+            utility.syntaxDataSet.Tables["Keyword"].Rows.Add("select", "Blue");
+            utility.SaveSyntaxFile(syntaxFile);
+            utility.OpenSyntaxFile(syntaxFile);
+            Assert.Single(utility.syntaxDataSet.Tables["Keyword"].Rows);
+
+            EditorForm editor = new EditorForm();
+            RichTextBox text = editor.myRichTextBoxExtended.RichTextBox;
+            text.Text = "SELECT selected FROM t";
+            editor.myRichTextBoxExtended.syntaxFile = syntaxFile;
+
+            text.Select(0, 6);
+            Assert.Equal(Color.Blue.ToArgb(), text.SelectionColor.ToArgb());
+            text.Select(7, 8);
+            Assert.NotEqual(Color.Blue.ToArgb(), text.SelectionColor.ToArgb());
+            text.AppendText(" select");
+            text.Select(text.TextLength - 6, 6);
+            Assert.Equal(Color.Blue.ToArgb(), text.SelectionColor.ToArgb());
+        }
+
+        [Fact]
+        public void RecentFilesReopenAFileAfterARestart()
+        {
+            string first = TestFiles.NewTestFile(TestFiles.NewFolder());
+            TestFiles.AddTest(first, "From First", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
+            string second = TestFiles.NewTestFile(TestFiles.NewFolder());
+            TestFiles.AddTest(second, "From Second", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
+            TestFiles.OpenInMainForm(first).Dispose();
+            new MainForm().Dispose();
+            new GetSetRegistry().SetRegistryValue(MainForm.currentFilePath, second);
+
+            MainForm restarted = new MainForm();
+            restarted.Show();
+            Menu.MenuItemCollection recent = TestFiles.Field<MenuItem>(restarted, "recentFilesMenuItem").MenuItems;
+            Assert.Equal(second, recent[0].Text);
+            Assert.Equal("From Second", restarted.treeView1.Nodes[0].Text);
+            foreach (MenuItem item in recent)
+            {
+                if (item.Text == first)
+                {
+                    item.PerformClick();
+                }
+            }
+            Assert.Equal("From First", restarted.treeView1.Nodes[0].Text);
+            restarted.Dispose();
+        }
+    }
+}
