@@ -36,7 +36,8 @@ namespace SqlDbValidator
                 DataTableCollection myDataTableCollection = targetDS.Tables;
                 foreach (DataTable t_currentTable in myDataTableCollection)
                 {
-                    v_rowCount = t_currentTable.Rows.Count;
+                    // Counts the rows already checked, so the messages name the row at hand.
+                    v_rowCount = 0;
                     v_columnCount = t_currentTable.Columns.Count;
 
                     // Assign the number of columns in the table to a "generic" 
@@ -210,6 +211,7 @@ namespace SqlDbValidator
                                 
                             }
                         }
+                        v_rowCount++;
                     }
                 }
 

@@ -753,6 +753,7 @@ namespace SqlDbValidator
             this.SourceConnectionStringTextbox.TabIndex = 1;
             this.SourceConnectionStringTextbox.Text = "";
             this.SourceConnectionStringTextbox.DoubleClick += new System.EventHandler(this.SourceConnectionStringTextbox_DoubleClick);
+            this.SourceConnectionStringTextbox.LostFocus += new System.EventHandler(this.SourceConnectionStringTextbox_LostFocus);
             // 
             // SourceQueryTextbox
             // 
@@ -3901,8 +3902,9 @@ namespace SqlDbValidator
             UInt32 doNotPrompt = System.Convert.ToUInt32(5);
 
             // On first use there is no UDL file yet. PromptNew opens an empty Data Link dialog,
-            // and cancelling returns null and changes nothing.
-            if (!System.IO.File.Exists(myUDLPath))
+            // and cancelling returns null and changes nothing. The full path lets Mono find a
+            // relative path written with '\'.
+            if (!System.IO.File.Exists(Path.GetFullPath(myUDLPath)))
             {
                 needNewUDL = true;
             }
@@ -3975,7 +3977,7 @@ namespace SqlDbValidator
             UInt32 ShowPropertyPage = System.Convert.ToUInt32(1);
             UInt32 doNotPrompt = System.Convert.ToUInt32(5);
 
-            if (!System.IO.File.Exists(myUDLPath))
+            if (!System.IO.File.Exists(Path.GetFullPath(myUDLPath)))
             {
                 needNewUDL = true;
             }

@@ -5,13 +5,14 @@ using System.Windows.Forms;
 namespace SqlDbValidator
 {
     /// <summary>
-    /// Makes and edits syntax highlighting files: a grid of Word and Color (a colour name) rows
-    /// over a DataSet with one table Keyword, read and written as DataSet XML.
+    /// Makes and edits syntax highlighting files: a grid of Word and Color (a colour name) rows,
+    /// read and written as DataSet XML with one table Keyword.
     /// </summary>
     public class SyntaxUtility : Form
     {
-        public DataSet syntaxDataSet;
         private DataGridView KeywordGrid;
+        private DataGridViewTextBoxColumn WordColumn;
+        private DataGridViewTextBoxColumn ColorColumn;
         private Button OpenButton;
         private Button SaveAsButton;
         private Button CloseMeButton;
@@ -22,9 +23,6 @@ namespace SqlDbValidator
         public SyntaxUtility()
         {
             InitializeComponent();
-
-            syntaxDataSet = NewSyntaxDataSet();
-            KeywordGrid.DataSource = syntaxDataSet.Tables["Keyword"];
         }
 
         protected override void Dispose(bool disposing)
@@ -40,6 +38,8 @@ namespace SqlDbValidator
         private void InitializeComponent()
         {
             this.KeywordGrid = new System.Windows.Forms.DataGridView();
+            this.WordColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ColorColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.OpenButton = new System.Windows.Forms.Button();
             this.SaveAsButton = new System.Windows.Forms.Button();
             this.CloseMeButton = new System.Windows.Forms.Button();
@@ -50,10 +50,21 @@ namespace SqlDbValidator
             // 
             // KeywordGrid
             // 
+            this.KeywordGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.WordColumn, this.ColorColumn });
             this.KeywordGrid.Location = new System.Drawing.Point(12, 12);
             this.KeywordGrid.Name = "KeywordGrid";
             this.KeywordGrid.Size = new System.Drawing.Size(360, 300);
             this.KeywordGrid.TabIndex = 0;
+            // 
+            // WordColumn
+            // 
+            this.WordColumn.HeaderText = "Word";
+            this.WordColumn.Name = "WordColumn";
+            // 
+            // ColorColumn
+            // 
+            this.ColorColumn.HeaderText = "Color";
+            this.ColorColumn.Name = "ColorColumn";
             // 
             // OpenButton
             // 
@@ -120,10 +131,13 @@ namespace SqlDbValidator
 
         public void OpenSyntaxFile(string fileName)
         {
-            DataSet myDataSet = NewSyntaxDataSet();
-            myDataSet.ReadXml(fileName);
-            syntaxDataSet = myDataSet;
-            KeywordGrid.DataSource = syntaxDataSet.Tables["Keyword"];
+            DataSet mySyntaxDataSet = NewSyntaxDataSet();
+            mySyntaxDataSet.ReadXml(fileName);
+            KeywordGrid.Rows.Clear();
+            foreach (DataRow myRow in mySyntaxDataSet.Tables["Keyword"].Rows)
+            {
+                KeywordGrid.Rows.Add(myRow["Word"], myRow["Color"]);
+            }
         }
 
         /// <summary>
@@ -132,7 +146,15 @@ namespace SqlDbValidator
         public void SaveSyntaxFile(string fileName)
         {
             KeywordGrid.EndEdit();
-            syntaxDataSet.WriteXml(fileName, XmlWriteMode.WriteSchema);
+            DataSet mySyntaxDataSet = NewSyntaxDataSet();
+            foreach (DataGridViewRow myRow in KeywordGrid.Rows)
+            {
+                if (!myRow.IsNewRow)
+                {
+                    mySyntaxDataSet.Tables["Keyword"].Rows.Add(myRow.Cells[0].Value, myRow.Cells[1].Value);
+                }
+            }
+            mySyntaxDataSet.WriteXml(fileName, XmlWriteMode.WriteSchema);
         }
 
         private void OpenButton_Click(object sender, System.EventArgs e)

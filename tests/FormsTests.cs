@@ -44,15 +44,18 @@ namespace SqlDbValidator.Tests
         {
             string syntaxFile = Path.Combine(TestFiles.NewFolder(), "sql.xml");
             SyntaxUtility utility = new SyntaxUtility();
-            utility.syntaxDataSet.Tables["Keyword"].Rows.Add("select", "Blue");
+            DataGridView grid = TestFiles.Field<DataGridView>(utility, "KeywordGrid");
+            grid.Rows.Add("select", "Blue");
             utility.SaveSyntaxFile(syntaxFile);
+            grid.Rows.Clear();
             utility.OpenSyntaxFile(syntaxFile);
-            Assert.Single(utility.syntaxDataSet.Tables["Keyword"].Rows);
+            Assert.Equal("Blue", grid.Rows[0].Cells[1].Value);
 
             EditorForm editor = new EditorForm();
             RichTextBox text = editor.myRichTextBoxExtended.RichTextBox;
             text.Text = "SELECT selected FROM t";
             editor.myRichTextBoxExtended.syntaxFile = syntaxFile;
+            text.Font = new Font(FontFamily.GenericMonospace, 14);
 
             text.Select(0, 6);
             Assert.Equal(Color.Blue.ToArgb(), text.SelectionColor.ToArgb());

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Odbc;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -119,6 +120,29 @@ namespace SqlDbValidator.Tests
             Assert.Equal(System.Drawing.Color.Red, node.ForeColor);
             Assert.Contains("Exception occurred for DB 1 query.", ResultsText(folder, "Broken"));
             Assert.EndsWith("Broken - Test failed to get DB 1 data.", File.ReadAllLines(Directory.GetFiles(folder, "Broken_*.log")[0])[2]);
+        }
+
+        [Fact]
+        public void DateTestComparesEachDatabase2DateWithTheDateTextAndNamesTheRowThatDiffers()
+        {
+            string folder;
+            string file = LoadedFile(out folder);
+            using (OdbcConnection database = new OdbcConnection(TestFiles.Odbc(folder)))
+            {
+                database.Open();
+                new OdbcCommand("CREATE TABLE days (day TIMESTAMP); INSERT INTO days VALUES ('2026-12-13 00:00:00'); INSERT INTO days VALUES ('2026-12-14 00:00:00')", database).ExecuteNonQuery();
+            }
+            TestFiles.AddTest(file, "First Day", "Ready", "SELECT 1", "SELECT day FROM days LIMIT 1", "Date Test", "Equals");
+            TestFiles.AddTest(file, "Both Days", "Ready", "SELECT 1", "SELECT day FROM days", "Date Test", "Equals");
+            MainForm.myDBSerializer.ReadXmlDBFile(file);
+            MainForm.myDBSerializer.myDataSet.Tables["Global_Date_Replacement"].Rows[0][0] = new DateTime(2026, 12, 13).ToString();
+            MainForm.myDBSerializer.UpdateXmlDBFile(file);
+            new TestOps().LoadTestFile(file);
+
+            Assert.True(new ExecuteTest().RunTest("First Day"));
+            Assert.False(new ExecuteTest().RunTest("Both Days"));
+            string[] log = File.ReadAllLines(Directory.GetFiles(folder, "Both_Days_*.log")[0]);
+            Assert.EndsWith("= error in compare of Row 2 Column 1", log[2]);
         }
     }
 }

@@ -24,6 +24,8 @@ namespace RichTextEditor
             fontButton.Click += FontButton_Click;
             richTextBox.Dock = DockStyle.Fill;
             richTextBox.TextChanged += delegate { ColourKeywords(); };
+            richTextBox.FontChanged += delegate { ColourKeywords(); };
+            Load += delegate { ColourKeywords(); };
             Controls.Add(richTextBox);
             Controls.Add(fontButton);
         }
