@@ -56,16 +56,6 @@ namespace SqlDbValidator.Tests
             form.Dispose();
         }
 
-        private static T Control<T>(Form form, string name)
-        {
-            return TestFiles.Field<T>(form, name);
-        }
-
-        private static void Click(Form dialog, string button)
-        {
-            ((Button)dialog.Controls[button]).PerformClick();
-        }
-
         [Fact]
         public void TreeEditsMoveRenameAndRemoveTestsInTheFile()
         {
@@ -105,10 +95,10 @@ namespace SqlDbValidator.Tests
             MainForm form = TestFiles.OpenInMainForm(file);
 
             form.treeView1.SelectedNode = form.treeView1.Nodes[0];
-            Assert.Equal("SELECT 1", Control<RichTextBox>(form, "SourceQueryTextbox").Text);
-            Assert.Equal("SELECT 2", Control<RichTextBox>(form, "TargetQueryTextbox").Text);
-            Assert.True(Control<RadioButton>(form, "RecordCountRadiobutton").Checked);
-            Assert.True(Control<RadioButton>(form, "ComparisonLessThanRadiobutton").Checked);
+            Assert.Equal("SELECT 1", TestFiles.Field<RichTextBox>(form, "SourceQueryTextbox").Text);
+            Assert.Equal("SELECT 2", TestFiles.Field<RichTextBox>(form, "TargetQueryTextbox").Text);
+            Assert.True(TestFiles.Field<RadioButton>(form, "RecordCountRadiobutton").Checked);
+            Assert.True(TestFiles.Field<RadioButton>(form, "ComparisonLessThanRadiobutton").Checked);
 
             TestFiles.Call(form, "StatusLabel_Click", form, EventArgs.Empty);
             Assert.Equal(Color.Black, form.treeView1.Nodes[0].ForeColor);
@@ -119,11 +109,11 @@ namespace SqlDbValidator.Tests
             });
             TestFiles.Call(form, "SourceQueryTextbox_DoubleClick", form, EventArgs.Empty);
             TestFiles.Call(form, "SourceQueryTextbox_LostFocus", form, EventArgs.Empty);
-            Control<RadioButton>(form, "DataTypeRadiobutton").Checked = true;
-            Control<RadioButton>(form, "SourceOLEDBButton").Checked = true;
+            TestFiles.Field<RadioButton>(form, "DataTypeRadiobutton").Checked = true;
+            TestFiles.Field<RadioButton>(form, "SourceOLEDBButton").Checked = true;
             TestFiles.Call(form, "DataTypeRadiobutton_Click", form, EventArgs.Empty);
             form.treeView1.SelectedNode = form.treeView1.Nodes[1];
-            Assert.Equal("SELECT 3", Control<RichTextBox>(form, "SourceQueryTextbox").Text);
+            Assert.Equal("SELECT 3", TestFiles.Field<RichTextBox>(form, "SourceQueryTextbox").Text);
 
             DataRow saved = TestFiles.Table(file, "Test").Rows[0];
             Assert.Equal("Ready", saved["Status"]);
@@ -157,16 +147,16 @@ namespace SqlDbValidator.Tests
             Assert.Empty(System.IO.Directory.GetFiles(folder, "Waiting*"));
 
             form.treeView1.SelectedNode = form.treeView1.Nodes[2];
-            ListBox results = Control<ListBox>(form, "SelectRunListbox");
+            ListBox results = TestFiles.Field<ListBox>(form, "SelectRunListbox");
             Assert.Equal(2, results.Items.Count);
-            RichTextBox resultsText = Control<RichTextBox>(form, "ResultsTextBox");
+            RichTextBox resultsText = TestFiles.Field<RichTextBox>(form, "ResultsTextBox");
             foreach (string result in new[] { ".log", ".xml" })
             {
                 results.SelectedIndex = ((string)results.Items[0]).EndsWith(result) ? 0 : 1;
                 TestFiles.Call(form, "SelectRunButton_Click", form, EventArgs.Empty);
                 Assert.Contains(result == ".xml" ? "Test Passed" : "Also Pass - Begin test run.", resultsText.Text);
             }
-            Assert.Equal("SELECT 3 UNION ALL SELECT 4", Control<RichTextBox>(form, "TargetQuerySentTextbox").Text);
+            Assert.Equal("SELECT 3 UNION ALL SELECT 4", TestFiles.Field<RichTextBox>(form, "TargetQuerySentTextbox").Text);
             TestFiles.Call(form, "DeleteButton_Click", form, EventArgs.Empty);
             Assert.Single(System.IO.Directory.GetFiles(folder, "Also_Pass*"));
             form.Dispose();
