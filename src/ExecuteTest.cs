@@ -721,14 +721,17 @@ namespace SqlDbValidator
         public void SetTestNameColor(string testToRun, bool resultFlag)
         {
             // Only top-level nodes are checked, and every one whose text matches gets the colour.
-            foreach (TreeNode t_Node in MainForm.myTreeView.Nodes)
+            lock (MainForm.controlsLock)
             {
-                if (t_Node.Text == testToRun)
+                foreach (TreeNode t_Node in MainForm.myTreeView.Nodes)
                 {
-                    if (resultFlag)
-                        t_Node.ForeColor = Color.Green;
-                    else
-                        t_Node.ForeColor = Color.Red;
+                    if (t_Node.Text == testToRun)
+                    {
+                        if (resultFlag)
+                            t_Node.ForeColor = Color.Green;
+                        else
+                            t_Node.ForeColor = Color.Red;
+                    }
                 }
             }
         }

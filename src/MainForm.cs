@@ -159,6 +159,10 @@ namespace SqlDbValidator
         /// </summary>
         public static TreeView myTreeView;
         public static System.Windows.Forms.ProgressBar myProgressBar;
+        /// <summary>
+        /// Taken by the pool threads of a run around each change to the window, one at a time.
+        /// </summary>
+        public static readonly object controlsLock = new object();
         public string mySelectedTestName;
 
         /// <summary>
@@ -1981,6 +1985,21 @@ namespace SqlDbValidator
                     testFile = arguments[1];
                     string myConcurrency = "";
 
+                    // The concurrency argument is read before the run, which uses it.
+                    if (arguments.Length == 3)
+                    {
+                        myConcurrency = arguments[2];
+                        myConcurrency = myConcurrency.ToLower();
+                        if (myConcurrency == "true")
+                        {
+                            useConcurrency = true;
+                        }
+                        else
+                        {
+                            useConcurrency = false;
+                        }
+                    }
+
                     if (File.Exists(testFile))
                     {
                         // The constructor sets these for the window; this run has none.
@@ -2002,22 +2021,6 @@ namespace SqlDbValidator
                                 Console.Write("Test file " + testFile + " tests cannot run.");
                                 Console.WriteLine("");
                                 testOps1 = null;
-                            }
-                            else
-                            {
-                                if (arguments.Length == 3)
-                                {
-                                    myConcurrency = arguments[2];
-                                    myConcurrency = myConcurrency.ToLower();
-                                    if (myConcurrency == "true")
-                                    {
-                                        useConcurrency = true;
-                                    }
-                                    else
-                                    {
-                                        useConcurrency = false;
-                                    }
-                                }
                             }
                         }
                     }
@@ -2812,10 +2815,7 @@ namespace SqlDbValidator
 
         private void SourceClearAllButton_Click(object sender, System.EventArgs e)
         {
-            foreach (ListViewItem item in SourceTextSubListView.Items)
-            {
-                item.Remove();
-            }
+            SourceTextSubListView.Items.Clear();
             SourceTextSubListView.Refresh();
             this.UpDateXMLFile();
         }
@@ -2832,10 +2832,7 @@ namespace SqlDbValidator
 
         private void TargetClearAllButton_Click(object sender, System.EventArgs e)
         {
-            foreach (ListViewItem item in TargetTextSubListView.Items)
-            {
-                item.Remove();
-            }
+            TargetTextSubListView.Items.Clear();
             TargetTextSubListView.Refresh();
             this.UpDateXMLFile();
         }
@@ -3775,7 +3772,7 @@ namespace SqlDbValidator
             TargetQuerySentTextbox.Text = "";
             SourceDatasetReturnedTextbox.Text = "";
             TargetDatasetReturnedTextbox.Text = "";
-            NotesTextBox.Text = "";
+            ResultsTextBox.Text = "";
             myProgressBar.Value = 0;
             globalStop = false;
             {
@@ -3828,6 +3825,13 @@ namespace SqlDbValidator
                     myProgressBar.ForeColor = Color.Green;
                     foreach (TreeNode tNode in treeView1.Nodes)
                     {
+                        // Between tests the window handles its waiting events, so a Stop click
+                        // ends the run after the current test.
+                        Application.DoEvents();
+                        if (globalStop)
+                        {
+                            break;
+                        }
                         if (tNode.Checked & tNode.ForeColor != Color.Blue) // test is selected for run and not flagged as "Not Ready"
                         {
                             ExecuteTestRun(tNode.Text);
@@ -3858,26 +3862,29 @@ namespace SqlDbValidator
             ExecuteTest testRun = new ExecuteTest();
             runResult = testRun.RunTest(test);
             System.GC.Collect();
-            if (!runResult)
+            lock (controlsLock)
             {
-                myProgressBar.ForeColor = Color.Red;
-                // Only a result for the currently selected test changes the status label. Other
-                // tests leave the label as it is.
-                if (myTreeView.SelectedNode != null && myTreeView.SelectedNode.Text == test)
+                if (!runResult)
                 {
-                    this.StatusLabel.ForeColor = Color.Red;
-                    this.StatusLabel.Text = "Failed";
+                    myProgressBar.ForeColor = Color.Red;
+                    // Only a result for the currently selected test changes the status label. Other
+                    // tests leave the label as it is.
+                    if (myTreeView.SelectedNode != null && myTreeView.SelectedNode.Text == test)
+                    {
+                        this.StatusLabel.ForeColor = Color.Red;
+                        this.StatusLabel.Text = "Failed";
+                    }
                 }
-            }
-            else
-            {
-                if (myTreeView.SelectedNode != null && myTreeView.SelectedNode.Text == test)
+                else
                 {
-                    this.StatusLabel.ForeColor = Color.Green;
-                    this.StatusLabel.Text = "Passed";
+                    if (myTreeView.SelectedNode != null && myTreeView.SelectedNode.Text == test)
+                    {
+                        this.StatusLabel.ForeColor = Color.Green;
+                        this.StatusLabel.Text = "Passed";
+                    }
                 }
+                myProgressBar.Increment(1);
             }
-            myProgressBar.Increment(1);
         }
 
         private void StopButton_Click(object sender, System.EventArgs e)
@@ -4116,7 +4123,7 @@ namespace SqlDbValidator
                         this.TargetQuerySentTextbox.Text = "";
                         this.SourceDatasetReturnedTextbox.Text = "";
                         this.TargetDatasetReturnedTextbox.Text = "";
-                        this.NotesTextBox.Text = "";
+                        this.ResultsTextBox.Text = "";
                     }
                 }
                 catch (System.IO.IOException myError)

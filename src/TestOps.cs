@@ -21,8 +21,9 @@ namespace SqlDbValidator
 
             STPStartInfo myStart = new STPStartInfo();
             myStart.IdleTimeout = 120000;
-            myStart.MaxWorkerThreads = 25;
-            myStart.MinWorkerThreads = 5;
+            // Run one test at a time when the command line turned concurrency off.
+            myStart.MaxWorkerThreads = MainForm.useConcurrency ? 25 : 1;
+            myStart.MinWorkerThreads = MainForm.useConcurrency ? 5 : 1;
             myStart.UseCallerCallContext = false;
             myStart.UseCallerHttpContext = false;
             myStart.DisposeOfStateObjects = true;
@@ -80,7 +81,10 @@ namespace SqlDbValidator
             testName = myState.testName;
             myTestRunner.RunTest(testName);
 
-            MainForm.myProgressBar.Increment(1);
+            lock (MainForm.controlsLock)
+            {
+                MainForm.myProgressBar.Increment(1);
+            }
 
             return null;
         }

@@ -14,8 +14,17 @@ namespace SqlDbValidator.Tests
         {
             string file = TestFiles.NewTestFile(TestFiles.NewFolder());
             int id = TestFiles.AddTest(file, "A", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
+            foreach (string text in new[] { "@A", "@B", "@C" })
+            {
+                MainForm.myDBSerializer.myDataSet.Tables["DB_1_Query_Replacements"].Rows.Add(text, "1", "false", id);
+            }
+            MainForm.myDBSerializer.UpdateXmlDBFile(file);
             MainForm form = TestFiles.OpenInMainForm(file);
             form.treeView1.SelectedNode = form.treeView1.Nodes[0];
+            Assert.Equal(3, TestFiles.Field<ListView>(form, "SourceTextSubListView").Items.Count);
+            TestFiles.Call(form, "SourceClearAllButton_Click", form, EventArgs.Empty);
+            Assert.Empty(TestFiles.Field<ListView>(form, "SourceTextSubListView").Items);
+            Assert.Empty(TestFiles.Table(file, "DB_1_Query_Replacements").Rows);
 
             TestFiles.WhenShown<DateReplacementForm>(dialog =>
             {

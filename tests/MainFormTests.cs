@@ -134,8 +134,14 @@ namespace SqlDbValidator.Tests
             TestFiles.AddTest(file, "Fail", "Ready", "SELECT 1", "SELECT 2", "Data Test", "Equals");
             TestFiles.AddTest(file, "Also Pass", "Ready", "SELECT 1 UNION ALL SELECT 2", "SELECT 3 UNION ALL SELECT 4", "Record Count Test", "Equals");
             TestFiles.AddTest(file, "Waiting", "Not Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
+            foreach (DataRow test in MainForm.myDBSerializer.myDataSet.Tables["Test"].Rows)
+            {
+                test["Notes"] = "Kept";
+            }
+            MainForm.myDBSerializer.UpdateXmlDBFile(file);
             MainForm form = TestFiles.OpenInMainForm(file);
             MainForm.useConcurrency = concurrently;
+            form.treeView1.SelectedNode = form.treeView1.Nodes[0];
 
             TestFiles.Call(form, "SelectAllButton_Click", form, EventArgs.Empty);
             TestFiles.Call(form, "RunButton_Click", form, EventArgs.Empty);
@@ -159,6 +165,8 @@ namespace SqlDbValidator.Tests
             Assert.Equal("SELECT 3 UNION ALL SELECT 4", TestFiles.Field<RichTextBox>(form, "TargetQuerySentTextbox").Text);
             TestFiles.Call(form, "DeleteButton_Click", form, EventArgs.Empty);
             Assert.Single(System.IO.Directory.GetFiles(folder, "Also_Pass*"));
+            Assert.Equal("Kept", TestFiles.Field<RichTextBox>(form, "NotesTextBox").Text);
+            Assert.Equal("Kept", TestFiles.Table(file, "Test").Rows[0]["Notes"]);
             form.Dispose();
         }
     }

@@ -25,6 +25,8 @@ namespace RichTextEditor
             richTextBox.Dock = DockStyle.Fill;
             richTextBox.TextChanged += delegate { ColourKeywords(); };
             richTextBox.FontChanged += delegate { ColourKeywords(); };
+            // A line that wraps in a narrow box and joins again when the box grows loses its colours.
+            richTextBox.SizeChanged += delegate { ColourKeywords(); };
             Load += delegate { ColourKeywords(); };
             Controls.Add(richTextBox);
             Controls.Add(fontButton);
