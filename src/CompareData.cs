@@ -93,9 +93,9 @@ namespace SqlDbValidator
                                 // error.
                                 for (int i = 0; i <= columnCount - 1; i++)
                                 {
-                                    // A cell is compared only when neither side is DBNull. A null
-                                    // against any value is therefore never counted as a
-                                    // difference.
+                                    // A cell is compared only when neither side is DBNull. Two
+                                    // nulls never differ; a null against a value is a difference
+                                    // only under the equality rule, below.
                                     if ((string.Compare(sourceRowArray[i].GetType().ToString(), "System.DBNull") != 0) && (string.Compare(targetRowArray[i].GetType().ToString(), "System.DBNull") != 0))
                                     {
                                         // The source value is converted to the target column's
@@ -139,9 +139,8 @@ namespace SqlDbValidator
                                                     break;
                                                 default:
                                                     // A type outside the listed ones is logged and
-                                                    // counted as an error. The cell is still compared
-                                                    // below using 0 as the source value, so it may be
-                                                    // counted a second time.
+                                                    // counted as an error once; the cell is not
+                                                    // compared below.
                                                     sourceValue = 0;
                                                     // This message uses zero-based row and column
                                                     // numbers, while the rule-violation messages below
@@ -155,7 +154,7 @@ namespace SqlDbValidator
                                                         myReporting.LogResults("Errors exceeded Max Error Count of " + MainForm.maxErrorCount);
                                                         return false;
                                                     }
-                                                    break;
+                                                    continue;
                                             }
                                         }
                                         else
@@ -201,19 +200,18 @@ namespace SqlDbValidator
                                                         myReporting.LogResults("Errors exceeded Max Error Count of " + MainForm.maxErrorCount);
                                                         return false;
                                                     }
-                                                    break;
+                                                    continue;
                                             }
                                         }
-                                        // The target side is always compared as its trimmed string
-                                        // form, so every rule below compares text, not numbers.
+                                        // The target side is compared as its trimmed string form
+                                        // for equality. The ordering rules below order numbers and
+                                        // dates by value, and text by culture string ordering.
                                         targetValue = targetRowArray[i].ToString().Trim();
+                                        int order = targetRowArray[i] is string ? string.Compare(sourceValue.ToString(), targetValue.ToString()) : ((IComparable)sourceValue).CompareTo(targetRowArray[i]);
                                         switch (resultsLogic)
                                         {
                                             case ">>":
-                                                // Comparison is ordinal-insensitive culture string
-                                                // ordering, not numeric. For example, "10" sorts
-                                                // before "9", so 10 >> 9 is logged as an error.
-                                                if (string.Compare(sourceValue.ToString(), targetValue.ToString()) <= 0)
+                                                if (order <= 0)
                                                 {
                                                     myReporting.LogResults("> error in compare of Row " + Convert.ToString(rowIndex + 1) + " Column " + Convert.ToString(i + 1));
                                                     myReporting.LogResults("> error in compare of DB 1 Value >" + sourceValue + "< and DB 2 Value >" + targetValue + "<");
@@ -226,7 +224,7 @@ namespace SqlDbValidator
                                                 }
                                                 break;
                                             case "<<":
-                                                if (string.Compare(sourceValue.ToString(), targetValue.ToString()) >= 0)
+                                                if (order >= 0)
                                                 {
                                                     myReporting.LogResults("< error in compare of Row " + Convert.ToString(rowIndex + 1) + " Column " + Convert.ToString(i + 1));
                                                     myReporting.LogResults("< error in compare of DB 1 Value >" + sourceValue + "< and DB 2 Value >" + targetValue + "<");
@@ -239,7 +237,7 @@ namespace SqlDbValidator
                                                 }
                                                 break;
                                             case ">=":
-                                                if (string.Compare(sourceValue.ToString(), targetValue.ToString()) < 0)
+                                                if (order < 0)
                                                 {
                                                     myReporting.LogResults(">= error in compare of Row " + Convert.ToString(rowIndex + 1) + " Column " + Convert.ToString(i + 1));
                                                     myReporting.LogResults(">= error in compare of DB 1 Value >" + sourceValue + "< and DB 2 Value >" + targetValue + "<");
@@ -252,7 +250,7 @@ namespace SqlDbValidator
                                                 }
                                                 break;
                                             case "<=":
-                                                if (string.Compare(sourceValue.ToString(), targetValue.ToString()) > 0)
+                                                if (order > 0)
                                                 {
                                                     myReporting.LogResults("<= error in compare of Row " + Convert.ToString(rowIndex + 1) + " Column " + Convert.ToString(i + 1));
                                                     myReporting.LogResults("<= error in compare of DB 1 Value >" + sourceValue + "< and DB 2 Value >" + targetValue + "<");
@@ -292,6 +290,19 @@ namespace SqlDbValidator
                                                     }
                                                 }
                                                 break;
+                                        }
+                                    }
+                                    // Under the equality rule a null against a value is a
+                                    // difference.
+                                    else if (resultsLogic == "=" && (sourceRowArray[i] is DBNull) != (targetRowArray[i] is DBNull))
+                                    {
+                                        myReporting.LogResults("= error in compare of Row " + Convert.ToString(rowIndex + 1) + " Column " + Convert.ToString(i + 1));
+                                        myReporting.LogResults("= error in compare of DB 1 Value >" + sourceRowArray[i] + "< and DB 2 Value >" + targetRowArray[i] + "<");
+                                        errorCount = errorCount + 1;
+                                        if (errorCount > Convert.ToInt32(MainForm.maxErrorCount, CultureInfo.CurrentCulture))
+                                        {
+                                            myReporting.LogResults("Errors exceeded Max Error Count of " + MainForm.maxErrorCount);
+                                            return false;
                                         }
                                     }
                                 }

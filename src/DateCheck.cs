@@ -24,6 +24,10 @@ namespace SqlDbValidator
             {
                 // Get count of data tables.
                 DateTime theReferenceDate = new DateTime();
+                // A parameter that reads as a date in the current culture is compared with each
+                // cell by time; any other parameter text is compared as text.
+                DateTime theParameterDate;
+                bool parameterIsDate = DateTime.TryParse(MainForm.dateTextToReplace, out theParameterDate);
                 // A DataSet with no tables fails. Tables that have no rows add nothing, so they
                 // pass.
                 int t_tablesInDataSetCount = targetDS.Tables.Count;
@@ -57,8 +61,7 @@ namespace SqlDbValidator
                         for (i = 0; i <= v_columnCount - 1; i++)
                         {
                             // The type is compared by name, so DBNull or any type other than
-                            // DateTime counts as an error. The value is still compared as text
-                            // afterwards.
+                            // DateTime counts as an error once, and the value is not compared.
                             if (s_actualValues[i].GetType().ToString() != theReferenceDate.GetType().ToString())
                             {
                                 myReporting.LogResults("= Type error in compare of Row " + Convert.ToString(v_rowCount)
@@ -72,17 +75,16 @@ namespace SqlDbValidator
                                     myReporting.LogResults("Errors exceeded Max Error Count of " + MainForm.maxErrorCount);
                                     return false;
                                 }
+                                continue;
                             }
 
-                            // All operators compare text, not dates. The value's ToString output
-                            // depends on the culture, so the parameter text has to be written in
-                            // the same format for the ordering to mean anything.
+                            int order = parameterIsDate ? DateTime.Compare(theParameterDate, (DateTime)s_actualValues[i]) : String.Compare(MainForm.dateTextToReplace, s_actualValues[i].ToString());
                             switch (resultsLogic)
                             {
-                                // ">>" passes when the parameter text sorts after the cell text,
-                                // meaning the cell is earlier than the parameter.
+                                // ">>" passes when the parameter comes after the cell, meaning the
+                                // cell is earlier than the parameter.
                                 case ">>":
-                                    if (String.Compare(MainForm.dateTextToReplace, s_actualValues[i].ToString()) > 0)
+                                    if (order > 0)
                                     {
                                         // Passed.
                                     }
@@ -101,9 +103,9 @@ namespace SqlDbValidator
                                     }
                                     break;
 
-                                // "<<" passes when the parameter text sorts before the cell text.
+                                // "<<" passes when the parameter comes before the cell.
                                 case "<<":
-                                    if (String.Compare(MainForm.dateTextToReplace, s_actualValues[i].ToString()) < 0)
+                                    if (order < 0)
                                     {
                                         // Passed.
                                     }
@@ -122,10 +124,10 @@ namespace SqlDbValidator
                                     }
                                     break;
 
-                                // ">=" passes when the parameter sorts after the cell text or is
-                                // equal to it.
+                                // ">=" passes when the parameter comes after the cell or is equal
+                                // to it.
                                 case ">=":
-                                    if (String.Compare(MainForm.dateTextToReplace, s_actualValues[i].ToString()) >= 0)
+                                    if (order >= 0)
                                     {
                                         // Passed.
                                     }
@@ -144,10 +146,10 @@ namespace SqlDbValidator
                                     }
                                     break;
 
-                                // "<=" passes when the parameter sorts before the cell text or is
-                                // equal to it.
+                                // "<=" passes when the parameter comes before the cell or is equal
+                                // to it.
                                 case "<=":
-                                    if (String.Compare(MainForm.dateTextToReplace, s_actualValues[i].ToString()) <= 0)
+                                    if (order <= 0)
                                     {
                                         // Passed.
                                     }
@@ -167,7 +169,7 @@ namespace SqlDbValidator
                                     break;
 
                                 case "!=":
-                                    if (String.Compare(MainForm.dateTextToReplace, s_actualValues[i].ToString()) != 0)
+                                    if (order != 0)
                                     {
                                         // Passed.
                                     }
@@ -190,7 +192,7 @@ namespace SqlDbValidator
                                 // falls back to an equality check.
                                 default:
                                     // Default should be "=".
-                                    if (String.Compare(MainForm.dateTextToReplace, s_actualValues[i].ToString()) == 0)
+                                    if (order == 0)
                                     {
                                         // Passed
                                     }

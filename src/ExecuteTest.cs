@@ -42,9 +42,9 @@ namespace SqlDbValidator
 
             // Both provider pairs are declared here, but the switch below uses only one of them.
             OleDbCommand targetOleCommand;
-            OleDbConnection targetOleConnection;
+            OleDbConnection targetOleConnection = null;
             OdbcCommand targetOdbcCommand;
-            OdbcConnection targetOdbcConnection;
+            OdbcConnection targetOdbcConnection = null;
             try
             {
                 // A fresh DataSet is created on every call, so data from a previous run never
@@ -236,6 +236,15 @@ namespace SqlDbValidator
                 myReporting.LogXmlResults("ResultsText", e.Message);
                 return false;
             }
+            finally
+            {
+                // A failed query or row load leaves the connection open; closing it here also
+                // closes its reader. Closing a closed connection does nothing.
+                if (targetOleConnection != null)
+                    targetOleConnection.Close();
+                if (targetOdbcConnection != null)
+                    targetOdbcConnection.Close();
+            }
 
             return true;
         }
@@ -258,9 +267,9 @@ namespace SqlDbValidator
             }
 
             OleDbCommand sourceOleCommand;
-            OleDbConnection sourceOleConnection;
+            OleDbConnection sourceOleConnection = null;
             OdbcCommand sourceOdbcCommand;
-            OdbcConnection sourceOdbcConnection;
+            OdbcConnection sourceOdbcConnection = null;
             try
             {
                 sourceDS = new DataSet();
@@ -426,6 +435,15 @@ namespace SqlDbValidator
                 myReporting.LogXmlResults("ResultsText", "Exception occurred for DB 1 query.");
                 myReporting.LogXmlResults("ResultsText", e.Message);
                 return false;
+            }
+            finally
+            {
+                // A failed query or row load leaves the connection open; closing it here also
+                // closes its reader. Closing a closed connection does nothing.
+                if (sourceOleConnection != null)
+                    sourceOleConnection.Close();
+                if (sourceOdbcConnection != null)
+                    sourceOdbcConnection.Close();
             }
 
             return true;
@@ -694,6 +712,7 @@ namespace SqlDbValidator
             catch (Exception e)
             {
                 myReporting.LogResults(testToRun + " - Error in test run." + System.Environment.NewLine + e.Message.ToString());
+                MainForm.globalErrorCount++;
                 this.SetTestNameColor(testToRun, false);
                 successFlag = false;
                 if (sourceDS != null)

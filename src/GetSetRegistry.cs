@@ -16,29 +16,38 @@ namespace SqlDbValidator
             // Opens HKCU\Software\CSQE for writing; a null result means the tool has never stored
             // a setting for this user.
             RegistryKey crntSetting = setting.OpenSubKey("CSQE",true);
-            if (crntSetting == null)
+            try
             {
-                // On first run the key is created and nothing has been saved yet, so the caller
-                // gets an empty path.
-                crntSetting= setting.CreateSubKey("CSQE");
-                // This creates a subkey, not a value, so GetValue("CurrentFilePath") still returns
-                // null afterwards.
-                crntSetting.CreateSubKey("CurrentFilePath");
-                return String.Empty;
-            }
+                if (crntSetting == null)
+                {
+                    // On first run the key is created and nothing has been saved yet, so the caller
+                    // gets an empty path.
+                    crntSetting= setting.CreateSubKey("CSQE");
+                    // This creates a subkey, not a value, so GetValue("CurrentFilePath") still returns
+                    // null afterwards.
+                    crntSetting.CreateSubKey("CurrentFilePath").Close();
+                    return String.Empty;
+                }
 
-            // Only key 1, the last opened file path, is known; any other number yields an empty
-            // string.
-            switch (keyValue)
+                // Only key 1, the last opened file path, is known; any other number yields an empty
+                // string.
+                switch (keyValue)
+                {
+                    case 1:
+                        if (crntSetting.GetValue("CurrentFilePath") != null)
+                        {
+                            return (crntSetting.GetValue("CurrentFilePath").ToString());
+                        }
+                        return String.Empty;
+                    default:
+                        return String.Empty;
+                }
+            }
+            finally
             {
-                case 1:
-                    if (crntSetting.GetValue("CurrentFilePath") != null)
-                    {
-                        return (crntSetting.GetValue("CurrentFilePath").ToString());
-                    }
-                    return String.Empty;
-                default:
-                    return String.Empty;
+                // Both keys are closed on every return.
+                crntSetting.Close();
+                setting.Close();
             }
         }
 
@@ -52,7 +61,7 @@ namespace SqlDbValidator
             RegistryKey crntSetting = setting.OpenSubKey("CSQE", true);
             if (crntSetting == null)
             {
-                crntSetting = setting.CreateSubKey("CSQE");
+                setting.CreateSubKey("CSQE").Close();
                 // Reopens the key with write access so that SetValue below succeeds on first use.
                 crntSetting = setting.OpenSubKey("CSQE", true);
             }
@@ -64,6 +73,8 @@ namespace SqlDbValidator
                     crntSetting.SetValue("CurrentFilePath", regValue);
                     break;
             }
+            crntSetting.Close();
+            setting.Close();
         }
     }
 }

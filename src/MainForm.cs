@@ -2455,11 +2455,11 @@ namespace SqlDbValidator
             SelectRunListbox.Items.Clear();
             {
                 string[] mydirectory;
-                string myPath = testFile.ToString();
-                string myDirectory = Path.GetDirectoryName(myPath) + "\\";
-                // This search uses the folder of the test file and the name exactly as typed,
-                // spaces included. A test named "Row Count" gives the pattern "*Row Count*".
+                string myDirectory = resultsFolderPath + "\\";
+                // As in AfterSelect, the results folder is searched with spaces as underscores: a
+                // test named "Row Count" gives the pattern "*Row_Count*".
                 string mysearchpattern = treeView1.SelectedNode.Text;
+                mysearchpattern = mysearchpattern.Replace(" ", "_");
                 mysearchpattern = "*" + mysearchpattern + "*";
                 mydirectory = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
                 if (mydirectory.Length > 0)
@@ -2716,6 +2716,11 @@ namespace SqlDbValidator
             ListViewItem mySourceItem;
             TestSubstitutionEditor myForm = new TestSubstitutionEditor();
             myForm.ShowDialog();
+            // Cancel, or Exit with nothing applied, leaves no text to replace and adds nothing.
+            if (textToReplace.Length == 0)
+            {
+                return;
+            }
             mySourceItem = new ListViewItem(textToReplace, 0);
             mySourceItem.SubItems.Add(replacementText);
             mySourceItem.SubItems.Add(formattedValue);
@@ -2732,6 +2737,11 @@ namespace SqlDbValidator
             ListViewItem myTargetItem;
             TestSubstitutionEditor myForm = new TestSubstitutionEditor();
             myForm.ShowDialog();
+            // Cancel, or Exit with nothing applied, leaves no text to replace and adds nothing.
+            if (textToReplace.Length == 0)
+            {
+                return;
+            }
             myTargetItem = new ListViewItem(textToReplace, 0);
             myTargetItem.SubItems.Add(replacementText);
             myTargetItem.SubItems.Add(formattedValue);
@@ -2761,13 +2771,13 @@ namespace SqlDbValidator
                 // FindItemWithText returns the first item whose text starts with the given string.
                 // The lookup uses the text as it was before the editor ran.
                 mySourceItem = SourceTextSubListView.FindItemWithText(item.Text);
-                mySourceItem.Text = textToReplace;
                 mySourceCollection = mySourceItem.SubItems;
                 if (mySourceText == mySourceCollection[0].Text)
                 {
                     mySourceCollection[1].Text = replacementText;
                     mySourceCollection[2].Text = formattedValue;
                 }
+                mySourceItem.Text = textToReplace;
                 SourceTextSubListView.Refresh();
                 this.UpDateXMLFile();
             }
@@ -2789,13 +2799,13 @@ namespace SqlDbValidator
                 myForm = new TestSubstitutionEditor();
                 myForm.ShowDialog();
                 myTargetItem = TargetTextSubListView.FindItemWithText(item.Text);
-                myTargetItem.Text = textToReplace;
                 myTargetCollection = myTargetItem.SubItems;
                 if (myTargetText == myTargetCollection[0].Text)
                 {
                     myTargetCollection[1].Text = replacementText;
                     myTargetCollection[2].Text = formattedValue;
                 }
+                myTargetItem.Text = textToReplace;
                 TargetTextSubListView.Refresh();
                 this.UpDateXMLFile();
             }
@@ -3558,16 +3568,16 @@ namespace SqlDbValidator
         {
             if (this.treeView1.SelectedNode != null)
             {
-                // UpDateXMLFile writes only into the Test row whose Test_Id equals myTestID. The
-                // sentinel keeps any save that fires while the node is removed and reinserted from
-                // writing the controls into a row. The real id is looked up by name after the file
-                // is read again below.
-                myTestID = 1000000000;
                 TreeNode node = treeView1.SelectedNode;
                 int selectedIndex = treeView1.SelectedNode.Index;
                 //  if not already at bottom, move down one
                 if (selectedIndex < treeView1.Nodes.Count - 1)
                 {
+                    // UpDateXMLFile writes only into the Test row whose Test_Id equals myTestID. The
+                    // sentinel keeps any save that fires while the node is removed and reinserted from
+                    // writing the controls into a row. The real id is looked up by name after the file
+                    // is read again below.
+                    myTestID = 1000000000;
                     //  remove selected node from current position
                     treeView1.SelectedNode.Remove();
 
@@ -3630,14 +3640,14 @@ namespace SqlDbValidator
         {
             if (this.treeView1.SelectedNode != null)
             {
-                // Same sentinel as in MoveDownButton_Click, so no save lands in a Test row during
-                // the move.
-                myTestID = 1000000000;
                 TreeNode node = treeView1.SelectedNode;
                 int selectedIndex = treeView1.SelectedNode.Index;
                 //  if not already at top, move up one
                 if (selectedIndex > 0)
                 {
+                    // Same sentinel as in MoveDownButton_Click, so no save lands in a Test row during
+                    // the move.
+                    myTestID = 1000000000;
                     //  remove selected node from current position
                     treeView1.SelectedNode.Remove();
 
@@ -3697,7 +3707,12 @@ namespace SqlDbValidator
         {
             // Each click moves the status one step: Not Ready, Ready, Passed, Failed, then back to
             // Not Ready. The node colour follows (blue, black, green, red), and the new status is
-            // saved at once. A test must be selected, because its node is recoloured.
+            // saved at once. With no test selected there is no node to recolour, and nothing
+            // changes.
+            if (this.treeView1.SelectedNode == null)
+            {
+                return;
+            }
             switch (this.StatusLabel.Text)
             {
                 case "Not Ready":
@@ -3777,8 +3792,9 @@ namespace SqlDbValidator
             globalStop = false;
             {
                 // In concurrent mode every eligible test is queued while the pool is suspended,
-                // and only then started. WaitForIdle blocks this UI thread until every queued test
-                // has returned. The file is saved only after that.
+                // and only then started. Until every queued test has returned, this UI thread
+                // handles its waiting events, so Stop can drop the tests not yet started. The
+                // file is saved only after that.
                 if (useConcurrency)
                 {
                     // Use borrowed thread pool class to queue/run tests
@@ -3808,7 +3824,13 @@ namespace SqlDbValidator
                     // first failure, and nothing turns it back until the next run.
                     myProgressBar.ForeColor = Color.Green;
                     smartThreadPool.Start();
-                    smartThreadPool.WaitForIdle();
+                    while (!smartThreadPool.WaitForIdle(100))
+                    {
+                        lock (controlsLock)
+                        {
+                            Application.DoEvents();
+                        }
+                    }
                     smartThreadPool.Shutdown();
                     UpDateXMLFile();
                 }
@@ -4173,6 +4195,7 @@ namespace SqlDbValidator
                                 System.Windows.Forms.MessageBox.Show("The Import file format is incorrect at line #" + lineNumber + "." + Environment.NewLine +
                                   "It should contain 3 comma separated quoted values." + Environment.NewLine + "Instead it contains " + tempArray.Length,
                                   "Import File Format Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                                readFile.Close();
                                 return;
                             }
                             // The item key is the current item count as text.
@@ -4219,6 +4242,7 @@ namespace SqlDbValidator
                                 System.Windows.Forms.MessageBox.Show("The Import file format is incorrect at line #" + lineNumber + "." + Environment.NewLine +
                                     "It should contain 3 comma separated quoted values." + Environment.NewLine + "Instead it contains " + tempArray.Length,
                                     "Import File Format Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                                readFile.Close();
                                 return;
                             }
                             item = this.TargetTextSubListView.Items.Add(TargetTextSubListView.Items.Count.ToString(), tempArray[0].Replace(myQuote, ""), 0);
@@ -4286,13 +4310,13 @@ namespace SqlDbValidator
         {
             if (SelectRunListbox.Items.Count == 0)
             {
-                // The list is filled only when it is empty. The search uses the test file's folder
-                // and the name as typed, as in AfterCheck.
+                // The list is filled only when it is empty. The search uses the results folder
+                // and the name with underscores, as in AfterCheck.
                 SelectRunListbox.Items.Clear();
                 string[] mydirectory;
-                string myPath = testFile.ToString();
-                string myDirectory = Path.GetDirectoryName(myPath) + "\\";
+                string myDirectory = resultsFolderPath + "\\";
                 string mysearchpattern = treeView1.SelectedNode.Text;
+                mysearchpattern = mysearchpattern.Replace(" ", "_");
                 mysearchpattern = "*" + mysearchpattern + "*";
                 mydirectory = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
                 if (mydirectory.Length > 0)

@@ -216,6 +216,8 @@ namespace SqlDbValidator
 			else
 			{
 				formattedCheckBox.Checked=false;
+				// The box starts clear, so no change event disables the button.
+				checkFormattingButton.Enabled=false;
 			}
 		}
 

@@ -42,9 +42,22 @@ namespace SqlDbValidator.Tests
                 ((Button)dialog.Controls["ExitButton"]).PerformClick();
             });
             TestFiles.Call(form, "TargetAddNewButton_Click", form, EventArgs.Empty);
+            Assert.Equal(new object[] { "@N", "\"{0}\",7", "true", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[0].ItemArray);
+            TestFiles.Field<TabControl>(form, "tabControl1").SelectedIndex = 3;
+            TestFiles.Field<TabControl>(form, "tabControl3").SelectedIndex = 1;
+            TestFiles.Field<ListView>(form, "TargetTextSubListView").Items[0].Selected = true;
+            TestFiles.WhenShown<TestSubstitutionEditor>(dialog =>
+            {
+                dialog.Controls["TestToReplaceEditbox"].Text = "@M";
+                dialog.Controls["ReplacementTextEditbox"].Text = "8";
+                ((CheckBox)dialog.Controls["formattedCheckBox"]).Checked = false;
+                ((Button)dialog.Controls["ApplyButton"]).PerformClick();
+                ((Button)dialog.Controls["ExitButton"]).PerformClick();
+            });
+            TestFiles.Call(form, "TargetTextSubListView_DoubleClick", form, EventArgs.Empty);
 
             Assert.Equal(new object[] { "@DAY", "2026-12-13" }, TestFiles.Table(file, "Global_Date_Replacement").Rows[0].ItemArray);
-            Assert.Equal(new object[] { "@N", "\"{0}\",7", "true", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "@M", "8", "false", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[0].ItemArray);
             form.Dispose();
         }
 

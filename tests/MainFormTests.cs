@@ -70,16 +70,20 @@ namespace SqlDbValidator.Tests
             Assert.Equal(new[] { "B", "A", "C" }, Names(form.treeView1));
             TestFiles.Call(form, "MoveUpButton_Click", form, EventArgs.Empty);
             Assert.Equal(new[] { "A", "B", "C" }, Names(form.treeView1));
+            TestFiles.Call(form, "MoveUpButton_Click", form, EventArgs.Empty);
+            TestFiles.Call(form, "StatusLabel_Click", form, EventArgs.Empty);
 
             TestFiles.Call(form, "treeView1_BeforeLabelEdit", form, new NodeLabelEditEventArgs(form.treeView1.SelectedNode, "A"));
             TestFiles.Call(form, "treeView1_AfterLabelEdit", form, new NodeLabelEditEventArgs(form.treeView1.SelectedNode, "Renamed"));
             form.treeView1.SelectedNode.Text = "Renamed";
             form.treeView1.SelectedNode = form.treeView1.Nodes[2];
             TestFiles.Call(form, "RemoveButton_Click", form, EventArgs.Empty);
+            TestFiles.Call(form, "StatusLabel_Click", form, EventArgs.Empty);
 
             DataTable tests = TestFiles.Table(file, "Test");
             Assert.Equal(2, tests.Rows.Count);
             Assert.Equal("Renamed", tests.Rows[0]["Test_Name"]);
+            Assert.Equal("Passed", tests.Rows[0]["Status"]);
             Assert.Equal("SELECT 1", tests.Rows[0]["DB_1_Query"]);
             Assert.Equal("B", tests.Rows[1]["Test_Name"]);
             Assert.Equal("SELECT 2", tests.Rows[1]["DB_1_Query"]);
@@ -167,6 +171,28 @@ namespace SqlDbValidator.Tests
             Assert.Single(System.IO.Directory.GetFiles(folder, "Also_Pass*"));
             Assert.Equal("Kept", TestFiles.Field<RichTextBox>(form, "NotesTextBox").Text);
             Assert.Equal("Kept", TestFiles.Table(file, "Test").Rows[0]["Notes"]);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void StopDuringAConcurrentRunDropsTheTestsNotYetStarted()
+        {
+            string folder = TestFiles.NewFolder();
+            string file = TestFiles.NewTestFile(folder);
+            foreach (string name in new[] { "A", "B", "C" })
+            {
+                TestFiles.AddTest(file, name, "Ready", "WITH RECURSIVE c(x) AS (SELECT 1 UNION ALL SELECT x + 1 FROM c WHERE x < 1000000) SELECT count(*) FROM c",
+                    "SELECT 1000000", "Data Test", "Equals");
+            }
+            MainForm form = TestFiles.OpenInMainForm(file);
+            MainForm.useConcurrency = true;
+            form.stpStartInfo.MaxWorkerThreads = 1;
+            TestFiles.Call(form, "SelectAllButton_Click", form, EventArgs.Empty);
+
+            form.BeginInvoke(new Action(() => TestFiles.Call(form, "StopButton_Click", form, EventArgs.Empty)));
+            TestFiles.Call(form, "RunButton_Click", form, EventArgs.Empty);
+
+            Assert.Single(System.IO.Directory.GetFiles(folder, "*.log"));
             form.Dispose();
         }
     }

@@ -33,12 +33,14 @@ namespace SqlDbValidator.Tests
             string file = LoadedFile(out folder);
             TestFiles.AddTest(file, "Ready One", "Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
             TestFiles.AddTest(file, "Waiting", "Not Ready", "SELECT 1", "SELECT 1", "Data Test", "Equals");
+            TestFiles.AddTest(file, "Null One", "Ready", "SELECT NULL", "SELECT 1", "Data Test", "Equals");
             Assert.True(new TestOps().LoadTestFile(file));
 
             Assert.Equal(0, new TestOps().RunTests());
 
             Assert.Empty(Directory.GetFiles(folder, "Waiting*"));
             Assert.Equal("Test Passed", ResultsText(folder, "Ready_One"));
+            Assert.Equal("Test Failed", ResultsText(folder, "Null_One"));
             string[] log = File.ReadAllLines(Directory.GetFiles(folder, "Ready_One_*.log")[0]);
             Assert.Equal(3, log.Length);
             foreach (string line in log)
@@ -49,7 +51,7 @@ namespace SqlDbValidator.Tests
         }
 
         [Theory]
-        [InlineData("Data Test", "SELECT 2", "SELECT 1")]
+        [InlineData("Data Test", "SELECT 10", "SELECT 9")]
         [InlineData("Record Count Test", "SELECT 1 UNION ALL SELECT 2", "SELECT 1")]
         public void GreaterThanPassesOnlyWhereDatabase1IsGreater(string testType, string greater, string smaller)
         {
@@ -130,10 +132,11 @@ namespace SqlDbValidator.Tests
             using (OdbcConnection database = new OdbcConnection(TestFiles.Odbc(folder)))
             {
                 database.Open();
-                new OdbcCommand("CREATE TABLE days (day TIMESTAMP); INSERT INTO days VALUES ('2026-12-13 00:00:00'); INSERT INTO days VALUES ('2026-12-14 00:00:00')", database).ExecuteNonQuery();
+                new OdbcCommand("CREATE TABLE days (day TIMESTAMP); INSERT INTO days VALUES ('2026-12-13 00:00:00'); INSERT INTO days VALUES ('2026-12-14 00:00:00'); CREATE TABLE later (day TIMESTAMP); INSERT INTO later VALUES ('2027-01-05 00:00:00')", database).ExecuteNonQuery();
             }
             TestFiles.AddTest(file, "First Day", "Ready", "SELECT 1", "SELECT day FROM days LIMIT 1", "Date Test", "Equals");
             TestFiles.AddTest(file, "Both Days", "Ready", "SELECT 1", "SELECT day FROM days", "Date Test", "Equals");
+            TestFiles.AddTest(file, "Next Year", "Ready", "SELECT 1", "SELECT day FROM later", "Date Test", "Greater Than");
             MainForm.myDBSerializer.ReadXmlDBFile(file);
             MainForm.myDBSerializer.myDataSet.Tables["Global_Date_Replacement"].Rows[0][0] = new DateTime(2026, 12, 13).ToString();
             MainForm.myDBSerializer.UpdateXmlDBFile(file);
@@ -141,6 +144,7 @@ namespace SqlDbValidator.Tests
 
             Assert.True(new ExecuteTest().RunTest("First Day"));
             Assert.False(new ExecuteTest().RunTest("Both Days"));
+            Assert.False(new ExecuteTest().RunTest("Next Year"));
             string[] log = File.ReadAllLines(Directory.GetFiles(folder, "Both_Days_*.log")[0]);
             Assert.EndsWith("= error in compare of Row 2 Column 1", log[2]);
         }

@@ -1,7 +1,8 @@
 // Stand-in for the Amib.Threading thread pool, which no package registry serves here.
 // It holds only the members that MainForm.RunButton_Click and TestOps.RunTests use:
 // work items queued while the pool is suspended start after Start(), on at most
-// MaxWorkerThreads threads at once, and WaitForIdle returns once every item has finished.
+// MaxWorkerThreads threads at once, and WaitForIdle returns once every item has finished
+// (or, given a timeout, at the latest when it has passed).
 using System.Collections.Generic;
 using System.Threading;
 
@@ -73,6 +74,21 @@ namespace Amib.Threading
                 {
                     Monitor.Wait(sync);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Waits at most the given time for the items to finish; returns whether all have.
+        /// </summary>
+        public bool WaitForIdle(int millisecondsTimeout)
+        {
+            lock (sync)
+            {
+                if (unfinishedItems > 0)
+                {
+                    Monitor.Wait(sync, millisecondsTimeout);
+                }
+                return unfinishedItems == 0;
             }
         }
 
