@@ -316,7 +316,7 @@ namespace SqlDbValidator
             {
                 // Any exception, including a failed type conversion, ends the comparison as a
                 // failure. Errors logged before it stay in the report.
-                myReporting.LogResults("Compare Data Process Error" + Environment.NewLine + myException.Message.ToString());
+                myReporting.LogResults("Compare Data Process Error" + Environment.NewLine + myException.Message);
                 return false;
             }
 

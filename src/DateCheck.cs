@@ -220,7 +220,7 @@ namespace SqlDbValidator
             }
             catch (Exception e)
             {
-                myReporting.LogResults("Date Check Process Error" + System.Environment.NewLine + e.Message.ToString());
+                myReporting.LogResults("Date Check Process Error" + System.Environment.NewLine + e.Message);
                 return false;
             }
 

@@ -572,8 +572,7 @@ namespace SqlDbValidator
                                 // The key is read from the first column of the replacement row by
                                 // position, so the column order of this table matters.
                                 string theReplacementKey = (string)t_DataRow2.ItemArray[0];
-                                string tempReplacedString = v_query1;
-                                v_query1 = tempReplacedString.Replace(theReplacementKey, tempString);
+                                v_query1 = v_query1.Replace(theReplacementKey, tempString);
                             }
 
                         }
@@ -602,8 +601,7 @@ namespace SqlDbValidator
                                 }
 
                                 string theReplacementKey = (string)t_DataRow2.ItemArray[0];
-                                string tempReplacedString = v_query2;
-                                v_query2 = tempReplacedString.Replace(theReplacementKey, tempString);
+                                v_query2 = v_query2.Replace(theReplacementKey, tempString);
                             }
                         }
                         successFlag = true;
@@ -622,7 +620,7 @@ namespace SqlDbValidator
                 successFlag = GetSourceData(v_query1, v_connectionString1, v_commandTimeout1, v_connectionType1);
                 // The query is logged after the fetch, so the text actually sent is recorded even
                 // when the fetch failed.
-                myReporting.LogXmlResults("DB_1_QuerySent", v_query1.ToString());
+                myReporting.LogXmlResults("DB_1_QuerySent", v_query1);
                 if (!successFlag)
                 {
                     myReporting.LogResults(testToRun + " - Test failed to get DB 1 data.");
@@ -646,7 +644,7 @@ namespace SqlDbValidator
 
                 // Generate Target Data Object.
                 successFlag = GetTargetData(v_query2, v_connectionString2, v_commandTimeout2, v_connectionType2);
-                myReporting.LogXmlResults("DB_2_QuerySent", v_query2.ToString());
+                myReporting.LogXmlResults("DB_2_QuerySent", v_query2);
                 if (!successFlag)
                 {
                     myReporting.LogResults(testToRun + " - Test failed to get DB 2 data.");
@@ -711,7 +709,7 @@ namespace SqlDbValidator
             }
             catch (Exception e)
             {
-                myReporting.LogResults(testToRun + " - Error in test run." + System.Environment.NewLine + e.Message.ToString());
+                myReporting.LogResults(testToRun + " - Error in test run." + System.Environment.NewLine + e.Message);
                 MainForm.globalErrorCount++;
                 this.SetTestNameColor(testToRun, false);
                 successFlag = false;

@@ -24,7 +24,7 @@ namespace SqlDbValidator
     public class MainForm : Form
     {
         /// <summary>
-        /// Registry slot for the current test file. The constructor reads the same slot as (int)1.
+        /// Registry slot for the current test file. The constructor reads the same slot.
         /// </summary>
         public const int currentFilePath = 1;
 
@@ -183,10 +183,10 @@ namespace SqlDbValidator
         /// </summary>
         public static string extended = "Extended Properties=";
         /// <summary>
-        /// Character 34 is the double quote. myQuote is used to strip quotes from connection
-        /// strings and imported values.
+        /// The double quote. myQuote is used to strip quotes from connection strings and imported
+        /// values.
         /// </summary>
-        public static char myQuoteChar = (char)34;
+        public static char myQuoteChar = '"';
         public static string myQuote = myQuoteChar.ToString();
 
         public bool globalStop;
@@ -315,12 +315,12 @@ namespace SqlDbValidator
             this.stpStartInfo.StartSuspended = true;
 
             GetSetRegistry myReg = new GetSetRegistry();
-            persistantFont = new System.Drawing.Font(FontFamily.GenericSansSerif, (float)12.0);
+            persistantFont = new System.Drawing.Font(FontFamily.GenericSansSerif, 12.0f);
             myDBSerializer.xmlFormatFile = "SQL_DB_Validator_Schema.xml";
-            // Registry slot 1 is the same slot written as currentFilePath when a file opens, so
-            // the last test file is loaded again at start. LoadTestQueryData clears the slot when
-            // loading fails, which keeps the next start from loading that file again.
-            testFile = myReg.GetRegistryValue((int)1);
+            // The registry slot currentFilePath is written when a file opens, so the last test
+            // file is loaded again at start. LoadTestQueryData clears the slot when loading
+            // fails, which keeps the next start from loading that file again.
+            testFile = myReg.GetRegistryValue(currentFilePath);
             if (testFile != string.Empty && File.Exists(testFile))
             {
                 TestOps testOps1 = new TestOps();
@@ -329,10 +329,8 @@ namespace SqlDbValidator
                 {
                     treeView1.Nodes.Clear();
                     this.TestFileNameLabel.Text = "Tests in: " + testFile;
-                    DataRow myDataRow;
-                    foreach (DataRow tempLoopVar_myDataRow in myDBSerializer.myDataSet.Tables["Test"].Rows)
+                    foreach (DataRow myDataRow in myDBSerializer.myDataSet.Tables["Test"].Rows)
                     {
-                        myDataRow = tempLoopVar_myDataRow;
                         treeView1.Nodes.Add(((string)myDataRow["Test_Name"]));
                         // Node and row are matched by name. The inner loop colours every node with
                         // this name using the four status colours. A status outside the four
@@ -2213,7 +2211,7 @@ namespace SqlDbValidator
                 System.Windows.Forms.MessageBox.Show("Error in loading data." + System.Environment.NewLine + ex.Message, "File Load Error",
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 GetSetRegistry myReg = new GetSetRegistry();
-                myReg.SetRegistryValue((int)currentFilePath, "");
+                myReg.SetRegistryValue(currentFilePath, "");
             }
         }
 
@@ -2398,7 +2396,7 @@ namespace SqlDbValidator
                 }
                 catch (System.IO.IOException myError)
                 {
-                    System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Loading Data",
+                    System.Windows.Forms.MessageBox.Show(myError.Message, "Error Loading Data",
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
@@ -3056,7 +3054,7 @@ namespace SqlDbValidator
             }
             catch (System.IO.IOException myError)
             {
-                System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
+                System.Windows.Forms.MessageBox.Show(myError.Message, "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
                 , System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
@@ -3077,7 +3075,7 @@ namespace SqlDbValidator
             }
             catch (System.IO.IOException myError)
             {
-                System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Saving File", System.Windows.Forms.MessageBoxButtons.OK
+                System.Windows.Forms.MessageBox.Show(myError.Message, "Error Saving File", System.Windows.Forms.MessageBoxButtons.OK
                 , System.Windows.Forms.MessageBoxIcon.Error);
                 myDocument = null;
             }
@@ -3116,7 +3114,7 @@ namespace SqlDbValidator
             }
             catch (System.IO.IOException myError)
             {
-                System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Saving File", System.Windows.Forms.MessageBoxButtons.OK
+                System.Windows.Forms.MessageBox.Show(myError.Message, "Error Saving File", System.Windows.Forms.MessageBoxButtons.OK
                 , System.Windows.Forms.MessageBoxIcon.Error);
                 myDocument = null;
             }
@@ -3213,7 +3211,7 @@ namespace SqlDbValidator
             }
             catch (System.IO.IOException myError)
             {
-                System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Creating File", System.Windows.Forms.MessageBoxButtons.OK
+                System.Windows.Forms.MessageBox.Show(myError.Message, "Error Creating File", System.Windows.Forms.MessageBoxButtons.OK
                 , System.Windows.Forms.MessageBoxIcon.Error);
             }
             finally
@@ -3318,7 +3316,7 @@ namespace SqlDbValidator
         private void NewButton_Click(object sender, System.EventArgs e)
         {
             // Add a new test so that it can be named
-            System.Windows.Forms.DialogResult result = default(System.Windows.Forms.DialogResult);
+            System.Windows.Forms.DialogResult result;
 
             NewTestName myForm = new NewTestName();
             result = myForm.ShowDialog();
@@ -3453,7 +3451,6 @@ namespace SqlDbValidator
                     {
                         if ((int)dr["Test_Id"] == myTestID)
                         {
-                            myRow = myDBSerializer.myDataSet.Tables["DB_1_Query_Replacements"].NewRow();
                             myRow = dr;
                             myRow["Test_Id"] = intRow;
                         }
@@ -3462,7 +3459,6 @@ namespace SqlDbValidator
                     {
                         if ((int)dr["Test_Id"] == myTestID)
                         {
-                            myRow = myDBSerializer.myDataSet.Tables["DB_2_Query_Replacements"].NewRow();
                             myRow = dr;
                             myRow["Test_Id"] = intRow;
                         }
@@ -3558,7 +3554,7 @@ namespace SqlDbValidator
                 }
                 catch (System.IO.IOException myError)
                 {
-                    System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
+                    System.Windows.Forms.MessageBox.Show(myError.Message, "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
                     , System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
@@ -3624,7 +3620,7 @@ namespace SqlDbValidator
                     }
                     catch (System.IO.IOException myError)
                     {
-                        System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
+                        System.Windows.Forms.MessageBox.Show(myError.Message, "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
                         , System.Windows.Forms.MessageBoxIcon.Error);
                         myDocument = null;
                     }
@@ -3691,7 +3687,7 @@ namespace SqlDbValidator
                     }
                     catch (System.IO.IOException myError)
                     {
-                        System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
+                        System.Windows.Forms.MessageBox.Show(myError.Message, "Error Saving Changes", System.Windows.Forms.MessageBoxButtons.OK
                         , System.Windows.Forms.MessageBoxIcon.Error);
                         myDocument = null;
                     }
@@ -3871,7 +3867,7 @@ namespace SqlDbValidator
         {
             string test;
             State myState = (State)state;
-            test = myState.Test.Text.ToString();
+            test = myState.Test.Text;
             ExecuteTestRun(test);
             return null;
         }
@@ -3927,8 +3923,8 @@ namespace SqlDbValidator
             bool needNewUDL = false;
             string myUDLPath = "C:\\Documents and Settings\\" + Environment.UserName + "\\DB_1_ConnectionString.UDL";
             int myExtendedIndex;
-            UInt32 ShowPropertyPage = System.Convert.ToUInt32(1);
-            UInt32 doNotPrompt = System.Convert.ToUInt32(5);
+            UInt32 ShowPropertyPage = 1;
+            UInt32 doNotPrompt = 5;
 
             // On first use there is no UDL file yet. PromptNew opens an empty Data Link dialog,
             // and cancelling returns null and changes nothing. The full path lets Mono find a
@@ -3942,8 +3938,7 @@ namespace SqlDbValidator
             {
                 if (needNewUDL == true)
                 {
-                    ADODB.Connection myConnection = new ADODB.ConnectionClass();
-                    myConnection = (ADODB.Connection)myLink.PromptNew();
+                    ADODB.Connection myConnection = (ADODB.Connection)myLink.PromptNew();
                     if (myConnection != null)
                     {
                         myConnectionString = myConnection.ConnectionString;
@@ -3963,7 +3958,7 @@ namespace SqlDbValidator
                     ADODB.Connection myConnection = new ADODB.ConnectionClass();
                     myLink.LoadStringFromStorage(myUDLPath, out myConnectionString);
                     myConnection.ConnectionString = myConnectionString;
-                    object myOpenConnection = (object)myConnection;
+                    object myOpenConnection = myConnection;
                     // PromptEdit returns false when the dialog is cancelled. The textbox and the
                     // UDL file are then left unchanged.
                     if (myLink.PromptEdit(ref myOpenConnection) == true)
@@ -4003,8 +3998,8 @@ namespace SqlDbValidator
             bool needNewUDL = false;
             string myUDLPath = "C:\\Documents and Settings\\" + Environment.UserName + "\\DB_2_ConnectionString.UDL";
             int myExtendedIndex;
-            UInt32 ShowPropertyPage = System.Convert.ToUInt32(1);
-            UInt32 doNotPrompt = System.Convert.ToUInt32(5);
+            UInt32 ShowPropertyPage = 1;
+            UInt32 doNotPrompt = 5;
 
             if (!System.IO.File.Exists(Path.GetFullPath(myUDLPath)))
             {
@@ -4015,8 +4010,7 @@ namespace SqlDbValidator
             {
                 if (needNewUDL == true)
                 {
-                    ADODB.Connection myConnection = new ADODB.ConnectionClass();
-                    myConnection = (ADODB.Connection)myLink.PromptNew();
+                    ADODB.Connection myConnection = (ADODB.Connection)myLink.PromptNew();
                     if (myConnection != null)
                     {
                         myConnectionString = myConnection.ConnectionString;
@@ -4034,7 +4028,7 @@ namespace SqlDbValidator
                     ADODB.Connection myConnection = new ADODB.ConnectionClass();
                     myLink.LoadStringFromStorage(myUDLPath, out myConnectionString);
                     myConnection.ConnectionString = myConnectionString;
-                    object myOpenConnection = (object)myConnection;
+                    object myOpenConnection = myConnection;
                     if (myLink.PromptEdit(ref myOpenConnection) == true)
                     {
                         myConnectionString = myConnection.ConnectionString;
@@ -4086,15 +4080,15 @@ namespace SqlDbValidator
                         myDocument = new XmlDocument();
                         myDocument.Load(myPath);
                         XmlNode nodex = myDocument.SelectSingleNode("Root/DB_1_QuerySent");
-                        SourceQuerySentTextbox.Text = nodex.InnerText.ToString();
+                        SourceQuerySentTextbox.Text = nodex.InnerText;
                         nodex = myDocument.SelectSingleNode("Root/DB_2_QuerySent");
-                        TargetQuerySentTextbox.Text = nodex.InnerText.ToString();
+                        TargetQuerySentTextbox.Text = nodex.InnerText;
                         nodex = myDocument.SelectSingleNode("Root/DB_1_Dataset");
-                        SourceDatasetReturnedTextbox.Text = nodex.InnerText.ToString();
+                        SourceDatasetReturnedTextbox.Text = nodex.InnerText;
                         nodex = myDocument.SelectSingleNode("Root/DB_2_Dataset");
-                        TargetDatasetReturnedTextbox.Text = nodex.InnerText.ToString();
+                        TargetDatasetReturnedTextbox.Text = nodex.InnerText;
                         nodex = myDocument.SelectSingleNode("Root/ResultsText");
-                        ResultsTextBox.Text = nodex.InnerText.ToString();
+                        ResultsTextBox.Text = nodex.InnerText;
                     }
                     else if (myPath.IndexOf(".log") > 0)
                     {
@@ -4106,7 +4100,7 @@ namespace SqlDbValidator
                 }
                 catch (System.IO.IOException myError)
                 {
-                    System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Loading Results File", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show(myError.Message, "Error Loading Results File", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 myDocument = null;
             }
@@ -4150,7 +4144,7 @@ namespace SqlDbValidator
                 }
                 catch (System.IO.IOException myError)
                 {
-                    System.Windows.Forms.MessageBox.Show(myError.Message.ToString(), "Error Deleting File", System.Windows.Forms.MessageBoxButtons.OK
+                    System.Windows.Forms.MessageBox.Show(myError.Message, "Error Deleting File", System.Windows.Forms.MessageBoxButtons.OK
                     , System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }

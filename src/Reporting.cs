@@ -65,7 +65,7 @@ namespace SqlDbValidator
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Results logging Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, "Results logging Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
@@ -134,7 +134,7 @@ namespace SqlDbValidator
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Xml results logging Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, "Xml results logging Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {

@@ -139,7 +139,7 @@ namespace SqlDbValidator
 			{
 				// Any exception, including a failed max-count conversion, makes the check fail
 				// instead of propagating.
-				myReporting.LogResults("Row Check Process Error"+System.Environment.NewLine+exception.Message.ToString());
+				myReporting.LogResults("Row Check Process Error"+System.Environment.NewLine+exception.Message);
                 flag = false;
 				
 			}
