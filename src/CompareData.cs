@@ -46,23 +46,23 @@ namespace SqlDbValidator
                     return false;
                 }
 
-                foreach (DataTable myTableRow in sourceDS.Tables)
+                foreach (DataTable myBaseTable in sourceDS.Tables)
                 {
                     DataRowCollection myBaseRows;
-                    myBaseRows = myTableRow.Rows;
+                    myBaseRows = myBaseTable.Rows;
                     myCompareToTables = targetDS.Tables;
                     // Tables are paired by name. A source table with no same-named target table is
                     // skipped without any error.
-                    foreach (DataTable myCompareTableRow in myCompareToTables)
+                    foreach (DataTable myCompareTable in myCompareToTables)
                     {
-                        if (myCompareTableRow.TableName == myTableRow.TableName)
+                        if (myCompareTable.TableName == myBaseTable.TableName)
                         {
                             DataRowCollection myCompareRows;
 
-                            targetRowCount = myCompareTableRow.Rows.Count;
-                            sourceRowCount = myTableRow.Rows.Count;
-                            columnCount = myTableRow.Columns.Count;
-                            myCompareRows = myCompareTableRow.Rows;
+                            targetRowCount = myCompareTable.Rows.Count;
+                            sourceRowCount = myBaseTable.Rows.Count;
+                            columnCount = myBaseTable.Columns.Count;
+                            myCompareRows = myCompareTable.Rows;
 
                             // A row-count mismatch in any paired table ends the whole comparison,
                             // even if earlier tables already matched.
@@ -80,7 +80,7 @@ namespace SqlDbValidator
                             myRowEnumerator = myCompareRows.GetEnumerator();
                             myRowEnumerator.Reset();
                             rowIndex = 0;
-                            foreach (DataRow myRow in myTableRow.Rows)
+                            foreach (DataRow myRow in myBaseTable.Rows)
                             {
                                 sourceRowArray = myRow.ItemArray;
 

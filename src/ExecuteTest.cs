@@ -664,7 +664,7 @@ namespace SqlDbValidator
                 }
 
                 // The comparison runs only when both fetches succeeded.
-                successFlag = this.CompareCubeToDB(v_testType, v_testNotes, v_resultsLogic, myReporting);
+                successFlag = this.CompareByTestType(v_testType, v_testNotes, v_resultsLogic, myReporting);
 
                 // EndDate is reassigned here, but the log file names were already built from the
                 // start time.
@@ -758,7 +758,7 @@ namespace SqlDbValidator
         /// Dispatches on the exact test type text. An unknown type counts as a failure. Both
         /// datasets must be filled before this is called.
         /// </summary>
-        public bool CompareCubeToDB(string testType, string notesText, string resultsLogic, Reporting myReporting)
+        public bool CompareByTestType(string testType, string notesText, string resultsLogic, Reporting myReporting)
         {
             bool resultFlag;
 

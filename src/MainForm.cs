@@ -2046,7 +2046,7 @@ namespace SqlDbValidator
 
         private void LoadTestQueryData()
         {
-            string mylength = string.Empty;
+            string myTextToReplace = string.Empty;
             SourceTextSubListView.Items.Clear();
             TargetTextSubListView.Items.Clear();
             try
@@ -2146,8 +2146,8 @@ namespace SqlDbValidator
                             // rows are dropped on the next save.
                             if (myTestID == (int)dr1["Test_Id"] && !Convert.IsDBNull(dr1["DB_1_Text_To_Replace"]))
                             {
-                                mylength = (string)dr1["DB_1_Text_To_Replace"];
-                                if (mylength.Length > 0)
+                                myTextToReplace = (string)dr1["DB_1_Text_To_Replace"];
+                                if (myTextToReplace.Length > 0)
                                 {
                                     ListViewItem mySourceItem = new ListViewItem((string)dr1["DB_1_Text_To_Replace"], 0);
                                     mySourceItem.SubItems.Add((string)dr1["DB_1_Replacement_Text"]);
@@ -2162,8 +2162,8 @@ namespace SqlDbValidator
                         {
                             if (myTestID == (int)dr1["Test_Id"] && !Convert.IsDBNull(dr1["DB_2_Text_To_Replace"]))
                             {
-                                mylength = (string)dr1["DB_2_Text_To_Replace"];
-                                if (mylength.Length > 0)
+                                myTextToReplace = (string)dr1["DB_2_Text_To_Replace"];
+                                if (myTextToReplace.Length > 0)
                                 {
                                     ListViewItem myTargetItem = new ListViewItem((string)dr1["DB_2_Text_To_Replace"], 0);
                                     myTargetItem.SubItems.Add((string)dr1["DB_2_Replacement_Text"]);
@@ -2452,17 +2452,17 @@ namespace SqlDbValidator
             }
             SelectRunListbox.Items.Clear();
             {
-                string[] mydirectory;
+                string[] myResultFiles;
                 string myDirectory = resultsFolderPath + "\\";
                 // As in AfterSelect, the results folder is searched with spaces as underscores: a
                 // test named "Row Count" gives the pattern "*Row_Count*".
                 string mysearchpattern = treeView1.SelectedNode.Text;
                 mysearchpattern = mysearchpattern.Replace(" ", "_");
                 mysearchpattern = "*" + mysearchpattern + "*";
-                mydirectory = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
-                if (mydirectory.Length > 0)
+                myResultFiles = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
+                if (myResultFiles.Length > 0)
                 {
-                    foreach (string myFile in mydirectory)
+                    foreach (string myFile in myResultFiles)
                     {
                         SelectRunListbox.Items.Add(myFile);
                     }
@@ -2517,18 +2517,18 @@ namespace SqlDbValidator
                     }
                 }
                 {
-                    string[] mydirectory;
+                    string[] myResultFiles;
                     string myDirectory = resultsFolderPath + "\\";
                     string mysearchpattern = treeView1.SelectedNode.Text;
                     // Spaces become underscores here: "Row Count" is searched as "*Row_Count*" in
                     // resultsFolderPath.
                     mysearchpattern = mysearchpattern.Replace(" ", "_");
                     mysearchpattern = "*" + mysearchpattern + "*";
-                    mydirectory = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
+                    myResultFiles = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
                     SelectRunListbox.Items.Clear();
-                    if (mydirectory.Length > 0)
+                    if (myResultFiles.Length > 0)
                     {
-                        foreach (string myFile in mydirectory)
+                        foreach (string myFile in myResultFiles)
                         {
                             SelectRunListbox.Items.Add(myFile);
                         }
@@ -3154,7 +3154,7 @@ namespace SqlDbValidator
             // evaluates both comparisons.
             if (tabControl1.SelectedIndex == 4 | RunResults.SelectedIndex == 0)
             {
-                string[] mydirectory;
+                string[] myResultFiles;
                 string mysearchpattern;
                 string myDirectory = resultsFolderPath + "\\";
                 mysearchpattern = treeView1.SelectedNode.Text;
@@ -3162,11 +3162,11 @@ namespace SqlDbValidator
                 // in resultsFolderPath.
                 mysearchpattern = mysearchpattern.Replace(" ", "_");
                 mysearchpattern = "*" + mysearchpattern + "*";
-                mydirectory = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
+                myResultFiles = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
                 SelectRunListbox.Items.Clear();
-                if (mydirectory.Length > 0)
+                if (myResultFiles.Length > 0)
                 {
-                    foreach (string myFile in mydirectory)
+                    foreach (string myFile in myResultFiles)
                     {
                         SelectRunListbox.Items.Add(myFile);
                     }
@@ -3325,7 +3325,7 @@ namespace SqlDbValidator
                 return;
             }
             string myText = myForm.testName;
-            int intRow;
+            int newTestId;
             foreach (TreeNode myNode in treeView1.Nodes)
             {
                 // Names must be unique. Every lookup between a tree node and its Test row goes by
@@ -3444,7 +3444,7 @@ namespace SqlDbValidator
                 myDBSerializer.myDataSet.Tables["Test"].Rows.Add(myRow);
                 // Test_Id is read after the row is added, so the value comes from the table and
                 // not from this method.
-                intRow = (int)myRow["Test_Id"];
+                newTestId = (int)myRow["Test_Id"];
                 if (sender == copyButton)
                 {
                     foreach (DataRow dr in myDBSerializer.myDataSet.Tables["DB_1_Query_Replacements"].Rows)
@@ -3452,7 +3452,7 @@ namespace SqlDbValidator
                         if ((int)dr["Test_Id"] == myTestID)
                         {
                             myRow = dr;
-                            myRow["Test_Id"] = intRow;
+                            myRow["Test_Id"] = newTestId;
                         }
                     }
                     foreach (DataRow dr in myDBSerializer.myDataSet.Tables["DB_2_Query_Replacements"].Rows)
@@ -3460,7 +3460,7 @@ namespace SqlDbValidator
                         if ((int)dr["Test_Id"] == myTestID)
                         {
                             myRow = dr;
-                            myRow["Test_Id"] = intRow;
+                            myRow["Test_Id"] = newTestId;
                         }
                     }
                 }
@@ -3923,8 +3923,8 @@ namespace SqlDbValidator
             bool needNewUDL = false;
             string myUDLPath = "C:\\Documents and Settings\\" + Environment.UserName + "\\DB_1_ConnectionString.UDL";
             int myExtendedIndex;
-            UInt32 ShowPropertyPage = 1;
-            UInt32 doNotPrompt = 5;
+            UInt32 createNew = 1;
+            UInt32 truncateExisting = 5;
 
             // On first use there is no UDL file yet. PromptNew opens an empty Data Link dialog,
             // and cancelling returns null and changes nothing. The full path lets Mono find a
@@ -3944,7 +3944,7 @@ namespace SqlDbValidator
                         myConnectionString = myConnection.ConnectionString;
                         // The UDL file keeps the last connection string, so later clicks edit it
                         // instead of starting from scratch.
-                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, ShowPropertyPage);
+                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, createNew);
                     }
                     else
                     {
@@ -3964,7 +3964,7 @@ namespace SqlDbValidator
                     if (myLink.PromptEdit(ref myOpenConnection) == true)
                     {
                         myConnectionString = myConnection.ConnectionString;
-                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, doNotPrompt);
+                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, truncateExisting);
                     }
                     else
                     {
@@ -3998,8 +3998,8 @@ namespace SqlDbValidator
             bool needNewUDL = false;
             string myUDLPath = "C:\\Documents and Settings\\" + Environment.UserName + "\\DB_2_ConnectionString.UDL";
             int myExtendedIndex;
-            UInt32 ShowPropertyPage = 1;
-            UInt32 doNotPrompt = 5;
+            UInt32 createNew = 1;
+            UInt32 truncateExisting = 5;
 
             if (!System.IO.File.Exists(Path.GetFullPath(myUDLPath)))
             {
@@ -4014,7 +4014,7 @@ namespace SqlDbValidator
                     if (myConnection != null)
                     {
                         myConnectionString = myConnection.ConnectionString;
-                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, ShowPropertyPage);
+                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, createNew);
                     }
                     else
                     {
@@ -4032,7 +4032,7 @@ namespace SqlDbValidator
                     if (myLink.PromptEdit(ref myOpenConnection) == true)
                     {
                         myConnectionString = myConnection.ConnectionString;
-                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, doNotPrompt);
+                        myLink.WriteStringToStorage(myUDLPath, myConnectionString, truncateExisting);
                     }
                     else
                     {
@@ -4167,8 +4167,8 @@ namespace SqlDbValidator
                     // quotes gives abc, xyz and yes, with the third value lower-cased. A value
                     // that contains the separator gives more than three parts and stops the
                     // import.
-                    char[] ArrInvalidChar = { '"', ',', '"' };
-                    string intermediate = ArrInvalidChar[0].ToString() + ArrInvalidChar[1].ToString() + ArrInvalidChar[2].ToString();
+                    char[] separatorChars = { '"', ',', '"' };
+                    string separator = separatorChars[0].ToString() + separatorChars[1].ToString() + separatorChars[2].ToString();
                     string[] tempArray = { "", "", "" };
                     int lineNumber = 0;
                     ListViewItem item;
@@ -4180,7 +4180,7 @@ namespace SqlDbValidator
                         if (lineIn.Length > 0)
                         {
                             lineNumber++;
-                            tempArray = lineIn.Split(new string[] { intermediate }, StringSplitOptions.None);
+                            tempArray = lineIn.Split(new string[] { separator }, StringSplitOptions.None);
                             // The import stops at the first bad line. Items from earlier lines
                             // stay in the list, but UpDateXMLFile is not called, so they are
                             // written only by a later save.
@@ -4219,8 +4219,8 @@ namespace SqlDbValidator
                     System.IO.StreamReader readFile = new System.IO.StreamReader(myFilePath);
                     string lineIn;
                     // Same separator and quote stripping as the database 1 import.
-                    char[] ArrInvalidChar = { '"', ',', '"' };
-                    string intermediate = ArrInvalidChar[0].ToString() + ArrInvalidChar[1].ToString() + ArrInvalidChar[2].ToString();
+                    char[] separatorChars = { '"', ',', '"' };
+                    string separator = separatorChars[0].ToString() + separatorChars[1].ToString() + separatorChars[2].ToString();
                     string[] tempArray = { "", "", "" };
                     int lineNumber = 0;
                     ListViewItem item;
@@ -4230,7 +4230,7 @@ namespace SqlDbValidator
                         if (lineIn.Length > 0)
                         {
                             lineNumber++;
-                            tempArray = lineIn.Split(new string[] { intermediate }, StringSplitOptions.None);
+                            tempArray = lineIn.Split(new string[] { separator }, StringSplitOptions.None);
                             if (tempArray.Length != 3)
                             {
                                 System.Windows.Forms.MessageBox.Show("The Import file format is incorrect at line #" + lineNumber + "." + Environment.NewLine +
@@ -4307,15 +4307,15 @@ namespace SqlDbValidator
                 // The list is filled only when it is empty. The search uses the results folder
                 // and the name with underscores, as in AfterCheck.
                 SelectRunListbox.Items.Clear();
-                string[] mydirectory;
+                string[] myResultFiles;
                 string myDirectory = resultsFolderPath + "\\";
                 string mysearchpattern = treeView1.SelectedNode.Text;
                 mysearchpattern = mysearchpattern.Replace(" ", "_");
                 mysearchpattern = "*" + mysearchpattern + "*";
-                mydirectory = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
-                if (mydirectory.Length > 0)
+                myResultFiles = System.IO.Directory.GetFiles(myDirectory, mysearchpattern);
+                if (myResultFiles.Length > 0)
                 {
-                    foreach (string myFile in mydirectory)
+                    foreach (string myFile in myResultFiles)
                     {
                         SelectRunListbox.Items.Add(myFile);
                     }

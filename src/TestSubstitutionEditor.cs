@@ -21,7 +21,7 @@ namespace SqlDbValidator
 		private Label label2;
 		private Button ApplyButton;
 		private Button ExitButton;
-		private TextBox TestToReplaceEditbox;
+		private TextBox TextToReplaceEditbox;
 		private TextBox ReplacementTextEditbox;
 		private Button CancelMeButton;
 		private CheckBox formattedCheckBox;
@@ -52,7 +52,7 @@ namespace SqlDbValidator
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TestSubstitutionEditor));
-			this.TestToReplaceEditbox = new System.Windows.Forms.TextBox();
+			this.TextToReplaceEditbox = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.ApplyButton = new System.Windows.Forms.Button();
@@ -64,15 +64,15 @@ namespace SqlDbValidator
 			this.helpProvider1 = new System.Windows.Forms.HelpProvider();
 			this.SuspendLayout();
 			// 
-			// TestToReplaceEditbox
+			// TextToReplaceEditbox
 			// 
-			this.helpProvider1.SetHelpKeyword(this.TestToReplaceEditbox, "Text To Replace");
-			this.helpProvider1.SetHelpNavigator(this.TestToReplaceEditbox, System.Windows.Forms.HelpNavigator.KeywordIndex);
-			this.TestToReplaceEditbox.Location = new System.Drawing.Point(15, 26);
-			this.TestToReplaceEditbox.Name = "TestToReplaceEditbox";
-			this.helpProvider1.SetShowHelp(this.TestToReplaceEditbox, true);
-			this.TestToReplaceEditbox.Size = new System.Drawing.Size(260, 20);
-			this.TestToReplaceEditbox.TabIndex = 0;
+			this.helpProvider1.SetHelpKeyword(this.TextToReplaceEditbox, "Text To Replace");
+			this.helpProvider1.SetHelpNavigator(this.TextToReplaceEditbox, System.Windows.Forms.HelpNavigator.KeywordIndex);
+			this.TextToReplaceEditbox.Location = new System.Drawing.Point(15, 26);
+			this.TextToReplaceEditbox.Name = "TextToReplaceEditbox";
+			this.helpProvider1.SetShowHelp(this.TextToReplaceEditbox, true);
+			this.TextToReplaceEditbox.Size = new System.Drawing.Size(260, 20);
+			this.TextToReplaceEditbox.TabIndex = 0;
 			// 
 			// label1
 			// 
@@ -135,7 +135,7 @@ namespace SqlDbValidator
 			this.CancelMeButton.TabIndex = 6;
 			this.CancelMeButton.Text = "&Cancel";
 			this.CancelMeButton.UseVisualStyleBackColor = true;
-			this.CancelMeButton.Click += new System.EventHandler(this.CancelMeButton_Click_1);
+			this.CancelMeButton.Click += new System.EventHandler(this.CancelMeButton_Click);
 			// 
 			// formattedCheckBox
 			// 
@@ -181,7 +181,7 @@ namespace SqlDbValidator
 			this.Controls.Add(this.ApplyButton);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.TestToReplaceEditbox);
+			this.Controls.Add(this.TextToReplaceEditbox);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "TestSubstitutionEditor";
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
@@ -200,7 +200,7 @@ namespace SqlDbValidator
 			//
 			InitializeComponent();
 
-			TestToReplaceEditbox.Text = MainForm.textToReplace;
+			TextToReplaceEditbox.Text = MainForm.textToReplace;
 			ReplacementTextEditbox.Text = MainForm.replacementText;
 
 			myTextToReplace=MainForm.textToReplace;
@@ -232,7 +232,7 @@ namespace SqlDbValidator
 
 		private void ApplyButton_Click(object sender, System.EventArgs e)
 		{
-			myTextToReplace=TestToReplaceEditbox.Text;
+			myTextToReplace=TextToReplaceEditbox.Text;
 			myReplacementText=ReplacementTextEditbox.Text;
 			
 			// If either text is empty, the formatted flag is cleared to empty rather than "false".
@@ -254,7 +254,7 @@ namespace SqlDbValidator
 			}
 		}
 
-		private void CancelMeButton_Click_1(object sender, System.EventArgs e)
+		private void CancelMeButton_Click(object sender, System.EventArgs e)
 		{
 			// Reloading from MainForm drops anything applied since the dialog opened.
 			myTextToReplace=MainForm.textToReplace;

@@ -35,7 +35,7 @@ namespace SqlDbValidator.Tests
             TestFiles.Call(form, "GlobalDateReplacementMenu_Click", form, EventArgs.Empty);
             TestFiles.WhenShown<TestSubstitutionEditor>(dialog =>
             {
-                dialog.Controls["TestToReplaceEditbox"].Text = "@N";
+                dialog.Controls["TextToReplaceEditbox"].Text = "@N";
                 dialog.Controls["ReplacementTextEditbox"].Text = "\"{0}\",7";
                 ((CheckBox)dialog.Controls["formattedCheckBox"]).Checked = true;
                 ((Button)dialog.Controls["ApplyButton"]).PerformClick();
@@ -48,7 +48,7 @@ namespace SqlDbValidator.Tests
             TestFiles.Field<ListView>(form, "TargetTextSubListView").Items[0].Selected = true;
             TestFiles.WhenShown<TestSubstitutionEditor>(dialog =>
             {
-                dialog.Controls["TestToReplaceEditbox"].Text = "@M";
+                dialog.Controls["TextToReplaceEditbox"].Text = "@M";
                 dialog.Controls["ReplacementTextEditbox"].Text = "8";
                 ((CheckBox)dialog.Controls["formattedCheckBox"]).Checked = false;
                 ((Button)dialog.Controls["ApplyButton"]).PerformClick();
