@@ -2766,9 +2766,9 @@ namespace SqlDbValidator
                 formattedValue = mySourceCollection[2].Text;
                 myForm = new TestSubstitutionEditor();
                 myForm.ShowDialog();
-                // FindItemWithText returns the first item whose text starts with the given string.
-                // The lookup uses the text as it was before the editor ran.
-                mySourceItem = SourceTextSubListView.FindItemWithText(item.Text);
+                // The double-clicked item is the one edited; its text is still as it was before the
+                // editor ran.
+                mySourceItem = item;
                 mySourceCollection = mySourceItem.SubItems;
                 if (mySourceText == mySourceCollection[0].Text)
                 {
@@ -2796,7 +2796,7 @@ namespace SqlDbValidator
                 formattedValue = myTargetCollection[2].Text;
                 myForm = new TestSubstitutionEditor();
                 myForm.ShowDialog();
-                myTargetItem = TargetTextSubListView.FindItemWithText(item.Text);
+                myTargetItem = item;
                 myTargetCollection = myTargetItem.SubItems;
                 if (myTargetText == myTargetCollection[0].Text)
                 {

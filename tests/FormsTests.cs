@@ -18,6 +18,7 @@ namespace SqlDbValidator.Tests
             {
                 MainForm.myDBSerializer.myDataSet.Tables["DB_1_Query_Replacements"].Rows.Add(text, "1", "false", id);
             }
+            MainForm.myDBSerializer.myDataSet.Tables["DB_2_Query_Replacements"].Rows.Add("@NX", "0", "false", id);
             MainForm.myDBSerializer.UpdateXmlDBFile(file);
             MainForm form = TestFiles.OpenInMainForm(file);
             form.treeView1.SelectedNode = form.treeView1.Nodes[0];
@@ -42,10 +43,10 @@ namespace SqlDbValidator.Tests
                 ((Button)dialog.Controls["ExitButton"]).PerformClick();
             });
             TestFiles.Call(form, "TargetAddNewButton_Click", form, EventArgs.Empty);
-            Assert.Equal(new object[] { "@N", "\"{0}\",7", "true", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "@N", "\"{0}\",7", "true", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[1].ItemArray);
             TestFiles.Field<TabControl>(form, "tabControl1").SelectedIndex = 3;
             TestFiles.Field<TabControl>(form, "tabControl3").SelectedIndex = 1;
-            TestFiles.Field<ListView>(form, "TargetTextSubListView").Items[0].Selected = true;
+            TestFiles.Field<ListView>(form, "TargetTextSubListView").Items[1].Selected = true;
             TestFiles.WhenShown<TestSubstitutionEditor>(dialog =>
             {
                 dialog.Controls["TextToReplaceEditbox"].Text = "@M";
@@ -57,7 +58,8 @@ namespace SqlDbValidator.Tests
             TestFiles.Call(form, "TargetTextSubListView_DoubleClick", form, EventArgs.Empty);
 
             Assert.Equal(new object[] { "@DAY", "2026-12-13" }, TestFiles.Table(file, "Global_Date_Replacement").Rows[0].ItemArray);
-            Assert.Equal(new object[] { "@M", "8", "false", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "@NX", "0", "false", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "@M", "8", "false", id }, TestFiles.Table(file, "DB_2_Query_Replacements").Rows[1].ItemArray);
             form.Dispose();
         }
 
