@@ -2751,8 +2751,6 @@ namespace SqlDbValidator
 
         private void SourceTextSubListView_DoubleClick(object sender, System.EventArgs e)
         {
-            ListViewItem mySourceItem;
-            string mySourceText = string.Empty;
             ListViewItem.ListViewSubItemCollection mySourceCollection;
             TestSubstitutionEditor myForm;
             foreach (ListViewItem item in SourceTextSubListView.SelectedItems)
@@ -2762,20 +2760,13 @@ namespace SqlDbValidator
                 textToReplace = item.Text;
                 mySourceCollection = item.SubItems;
                 replacementText = mySourceCollection[1].Text;
-                mySourceText = mySourceCollection[0].Text;
                 formattedValue = mySourceCollection[2].Text;
                 myForm = new TestSubstitutionEditor();
                 myForm.ShowDialog();
-                // The double-clicked item is the one edited; its text is still as it was before the
-                // editor ran.
-                mySourceItem = item;
-                mySourceCollection = mySourceItem.SubItems;
-                if (mySourceText == mySourceCollection[0].Text)
-                {
-                    mySourceCollection[1].Text = replacementText;
-                    mySourceCollection[2].Text = formattedValue;
-                }
-                mySourceItem.Text = textToReplace;
+                // The double-clicked item takes the editor's values.
+                mySourceCollection[1].Text = replacementText;
+                mySourceCollection[2].Text = formattedValue;
+                item.Text = textToReplace;
                 SourceTextSubListView.Refresh();
                 this.UpDateXMLFile();
             }
@@ -2783,8 +2774,6 @@ namespace SqlDbValidator
 
         private void TargetTextSubListView_DoubleClick(object sender, System.EventArgs e)
         {
-            ListViewItem myTargetItem;
-            string myTargetText = string.Empty;
             ListViewItem.ListViewSubItemCollection myTargetCollection;
             TestSubstitutionEditor myForm;
             foreach (ListViewItem item in TargetTextSubListView.SelectedItems)
@@ -2792,18 +2781,13 @@ namespace SqlDbValidator
                 textToReplace = item.Text;
                 myTargetCollection = item.SubItems;
                 replacementText = myTargetCollection[1].Text;
-                myTargetText = myTargetCollection[0].Text;
                 formattedValue = myTargetCollection[2].Text;
                 myForm = new TestSubstitutionEditor();
                 myForm.ShowDialog();
-                myTargetItem = item;
-                myTargetCollection = myTargetItem.SubItems;
-                if (myTargetText == myTargetCollection[0].Text)
-                {
-                    myTargetCollection[1].Text = replacementText;
-                    myTargetCollection[2].Text = formattedValue;
-                }
-                myTargetItem.Text = textToReplace;
+                // The double-clicked item takes the editor's values.
+                myTargetCollection[1].Text = replacementText;
+                myTargetCollection[2].Text = formattedValue;
+                item.Text = textToReplace;
                 TargetTextSubListView.Refresh();
                 this.UpDateXMLFile();
             }
